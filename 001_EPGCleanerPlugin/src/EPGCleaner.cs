@@ -12,13 +12,14 @@ using TvEngine.Events;
 using TvLibrary.Interfaces;
 using TvLibrary.Epg;
 using TvLibrary.Channels;
+using TvEngine.PowerScheduler.Interfaces;
 using EPGCleanerPlugin.Logging;
 using EPGCleanerPlugin.Utils;
 
 namespace EPGCleanerPlugin
 {
     /// <summary> EPG Cleaner: A MediaPortal TvServer Plugin </summary>
-    public class EPGCleaner : TvEngine.ITvServerPlugin
+    public class EPGCleaner : TvEngine.ITvServerPlugin, IStandbyHandler
     {
         #region Locals
 
@@ -51,6 +52,12 @@ namespace EPGCleanerPlugin
             // subscribe to OnTvServerEvent so we can receive messages from TvService
             TvEngine.Events.ITvServerEvent events = GlobalServiceProvider.Instance.Get<TvEngine.Events.ITvServerEvent>();
             events.OnTvServerEvent += new TvServerEventHandler(events_OnTvServerEvent);
+
+            // register with the power scheduler, which asks DisAllowShutdown before it shuts the server down
+            if (GlobalServiceProvider.Instance.IsRegistered<IPowerScheduler>())
+            {
+                GlobalServiceProvider.Instance.Get<IPowerScheduler>().Register(this);
+            }
         }
 
         public void Stop()
@@ -61,6 +68,11 @@ namespace EPGCleanerPlugin
             {
                 // OnTvServerEvent has been registered for this plugin instance so remove the handler
                 GlobalServiceProvider.Instance.Get<TvEngine.Events.ITvServerEvent>().OnTvServerEvent -= new TvServerEventHandler(events_OnTvServerEvent);
+            }
+
+            if (GlobalServiceProvider.Instance.IsRegistered<IPowerScheduler>())
+            {
+                GlobalServiceProvider.Instance.Get<IPowerScheduler>().Unregister(this);
             }
         }
 

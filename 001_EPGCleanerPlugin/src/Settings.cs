@@ -107,6 +107,7 @@ namespace EPGCleanerPlugin
         }
         else
         {
+          _upperToTitleCaseChannelIds = new List<int>();
           char[] delimit1 = new char[1] { ',' };
           string channelIdStr = GetString("UpperToTitleCaseChannelIds", string.Empty);
           int cid;
@@ -131,6 +132,7 @@ namespace EPGCleanerPlugin
         }
         else
         {
+          _fixShortDescChannelIds = new List<int>();
           char[] delimit2 = new char[1] { ',' };
           string channelIdStr = GetString("FixShortDescChannelIds", string.Empty);
           int cid;
