@@ -117,7 +117,8 @@ namespace EPGCleanerPlugin.UI
       }
       set
       {
-        if (!(value is DGVNoNullsCheckBoxCell))
+        // Mono's base constructor sets its own template first; the constructor here replaces it.
+        if (!(value is DGVNoNullsCheckBoxCell) && base.CellTemplate != null)
           throw new System.ArgumentException("Invalid cell type, DGVNoNullsCheckBoxColumns can only contain DGVNoNullsCheckBoxCells");
         else
           base.CellTemplate = value;

@@ -2,6 +2,24 @@ namespace EPGCleanerPlugin.UI
 {
     partial class EPGCleanerSetup
     {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Component Designer generated code
 
         private void InitializeComponent()
@@ -2980,5 +2998,235 @@ namespace EPGCleanerPlugin.UI
 
 
         #endregion
+
+        private System.Windows.Forms.ImageList imageListSchedRepair;
+        private System.Windows.Forms.TabPage tabPageSettings;
+        private System.Windows.Forms.Panel pnlIgnoreList;
+        private System.Windows.Forms.Label labelIgnoreList;
+        private System.Windows.Forms.Button bttnIgnoreListHide;
+        private System.Windows.Forms.Panel pnlIgnoreListPadding;
+        private System.Windows.Forms.TextBox tbIgnoreList;
+        private System.Windows.Forms.CheckBox cbShowHideGenSettings;
+        private System.Windows.Forms.Label lblGeneral;
+        private System.Windows.Forms.Panel pnlFilterBttns;
+        private System.Windows.Forms.Button bttnFilterAdd;
+        private System.Windows.Forms.Button bttnFilterMoveUp;
+        private System.Windows.Forms.Button bttnFilterMoveDn;
+        private System.Windows.Forms.Button bttnFilterDelete;
+        private System.Windows.Forms.Label lblHasInvalidFilters;
+        private System.Windows.Forms.TabControl tabControlFilters;
+        private System.Windows.Forms.TabPage tabPageTitleFilters;
+        private System.Windows.Forms.Button bttnTestTitle;
+        private System.Windows.Forms.Button bttnTestTitleContext;
+        private System.Windows.Forms.GroupBox gbTestTitle;
+        private System.Windows.Forms.Label lblTestTitleMatch;
+        private System.Windows.Forms.Label lblTestTitleFailed;
+        private System.Windows.Forms.DataGridView dgvTitleFilters;
+        private DGVNoNullsCheckBoxColumn col_title_enabled;
+        private DGVNoNullsTextBoxColumn col_title_regex;
+        private DGVNoNullsCheckBoxColumn col_title_move;
+        private DGVNoNullsTextBoxColumn col_title_replace;
+        private DGVNoNullsTextBoxColumn col_title_channels;
+        private DGVDisableButtonColumn col_title_chSelect;
+        private DGVNoNullsCheckBoxColumn col_title_regexInvalid;
+        private DGVNoNullsTextBoxColumn col_title_regexError;
+        private System.Windows.Forms.ContextMenuStrip cmsFilters;
+        private System.Windows.Forms.ToolStripMenuItem menuCopyFilter;
+        private System.Windows.Forms.ToolStripMenuItem menuPasteFilter;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem menuSelectAll;
+        private System.Windows.Forms.ToolStripMenuItem menuClearSelection;
+        private System.Windows.Forms.ToolStripMenuItem menuTestSelectedFilters;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem menuEnableSelectedFilters;
+        private System.Windows.Forms.ToolStripMenuItem menuDisableSelectedFilters;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem menuMoveFiltersUp;
+        private System.Windows.Forms.ToolStripMenuItem menuMoveFiltersDn;
+        private System.Windows.Forms.ToolStripMenuItem menuAddFilter;
+        private System.Windows.Forms.ToolStripMenuItem menuDeleteFilters;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripMenuItem menuConvertToRegex;
+        private System.Windows.Forms.ToolStripMenuItem menuConvertToSimple;
+        private System.Windows.Forms.TextBox tbTestTitleResult;
+        private System.Windows.Forms.TextBox tbTestTitle;
+        private System.Windows.Forms.TabPage tabPageDescFilters;
+        private System.Windows.Forms.Button bttnTestDescContext;
+        private System.Windows.Forms.Button bttnTestDesc;
+        private System.Windows.Forms.DataGridView dgvDescFilters;
+        private DGVNoNullsCheckBoxColumn col_desc_enabled;
+        private DGVNoNullsTextBoxColumn col_desc_regex;
+        private DGVNoNullsCheckBoxColumn col_desc_move;
+        private DGVNoNullsTextBoxColumn col_desc_replace;
+        private DGVNoNullsTextBoxColumn col_desc_channels;
+        private DGVDisableButtonColumn col_desc_chSelect;
+        private DGVNoNullsCheckBoxColumn col_desc_regexInvalid;
+        private DGVNoNullsTextBoxColumn col_desc_regexError;
+        private System.Windows.Forms.GroupBox gbTestDesc;
+        private System.Windows.Forms.Label lblTestDescMatch;
+        private System.Windows.Forms.Label lblTestDescFailed;
+        private System.Windows.Forms.Panel pnlTestDescIcon;
+        private System.Windows.Forms.Button bttnTestDescDn;
+        private System.Windows.Forms.Button bttnTestDescUp;
+        private SyncTextBox syncTbTestDescResult;
+        private SyncTextBox syncTbTestDesc;
+        private System.Windows.Forms.GroupBox gbGeneral;
+        private System.Windows.Forms.CheckBox cbFiltersMatchAll;
+        private System.Windows.Forms.Panel pnlRepairSchedules;
+        private System.Windows.Forms.NumericUpDown nbSchedRepairMins;
+        private System.Windows.Forms.CheckBox cbRepairSchedules;
+        private System.Windows.Forms.Panel pnlFixShortDesc;
+        private System.Windows.Forms.TextBox tbSeparator;
+        private System.Windows.Forms.CheckBox cbFixShortDesc;
+        private System.Windows.Forms.TextBox tbFixShortDescChannels;
+        private System.Windows.Forms.Button bttnFixShortDescChannels;
+        private System.Windows.Forms.Panel pnlUpperToTitleCase;
+        private System.Windows.Forms.Button bttnUpperToTitleChannels;
+        private System.Windows.Forms.Button bttnIgnoreListShow;
+        private System.Windows.Forms.TextBox tbUpperToTitleChannels;
+        private System.Windows.Forms.CheckBox cbUpperToTitleCase;
+        private System.Windows.Forms.PictureBox pbRefreshingEPG;
+        private System.Windows.Forms.CheckBox cbLogging;
+        private System.Windows.Forms.Button bttnRefreshEPG;
+        private System.Windows.Forms.CheckBox cbSimpleFilter;
+        private System.Windows.Forms.TabControl tabControlSetup;
+        private System.Windows.Forms.TabPage tabPageLogging;
+        private System.Windows.Forms.ProgressBar progressBarLog;
+        private System.Windows.Forms.CheckBox cbDebug;
+        private System.Windows.Forms.TabControl tabControlLogging;
+        private System.Windows.Forms.TabPage tabPageCleanerLog;
+        private System.Windows.Forms.Button bttnExpandCleanerLog;
+        private System.Windows.Forms.Button bttnCollapseCleanerLog;
+        private System.Windows.Forms.Button bttnRefreshCleanerLog;
+        private System.Windows.Forms.SplitContainer scCleanerLog;
+        private System.Windows.Forms.Label lblCleanerLogNoData;
+        private ListViewCleanerLog listViewCleanerLog;
+        private System.Windows.Forms.ColumnHeader cleanerLog_col_Status;
+        private System.Windows.Forms.ColumnHeader cleanerLog_col_Channel;
+        private System.Windows.Forms.ColumnHeader cleanerLog_col_CleanedTitle;
+        private System.Windows.Forms.ColumnHeader cleanerLog_col_OriginalTitle;
+        private System.Windows.Forms.ColumnHeader cleanerLog_col_Time;
+        private System.Windows.Forms.ImageList imageListCleanerLog;
+        private System.Windows.Forms.SplitContainer scCleanerLogDesc;
+        private SyncTextBox syncTbCleanerLogDescOrig;
+        private SyncTextBox syncTbCleanerLogDescNew;
+        private System.Windows.Forms.CheckBox cbCleanerLogDesc;
+        private System.Windows.Forms.Button bttnClearCleanerLog;
+        private System.Windows.Forms.TabPage tabPageRepairLog;
+        private System.Windows.Forms.Button bttnExpandScheduleLog;
+        private System.Windows.Forms.Button bttnCollapseScheduleLog;
+        private System.Windows.Forms.Label lblSchedLogNoData;
+        private ListViewScheduleLog listViewSchedRepairLog;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_SchedId;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_Channel;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_Schedule;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_Day;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_Date;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_Start;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_End;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_StartOffset;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_EndOffset;
+        private System.Windows.Forms.ColumnHeader schedRepairCol_OrigName;
+        private System.Windows.Forms.Button bttnRefreshSchedRepairLog;
+        private System.Windows.Forms.CheckBox cbSchedLogAll;
+        private System.Windows.Forms.NumericUpDown nbSchedLogKeepDays;
+        private System.Windows.Forms.Label lblKeepDaysSchedRepairLog;
+        private System.Windows.Forms.Button bttnClearSchedRepairLog;
+        private System.Windows.Forms.TabPage tabPageDebugLog;
+        private System.Windows.Forms.Label lblDebugLogNoData;
+        private System.Windows.Forms.Button bttnRefreshDebugLog;
+        private System.Windows.Forms.RichTextBox rtbDebugLog;
+        private System.Windows.Forms.ContextMenuStrip cmsTextLog;
+        private System.Windows.Forms.ToolStripMenuItem menuCopyText;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem menuGoToTop;
+        private System.Windows.Forms.ToolStripMenuItem menuGoToEnd;
+        private System.Windows.Forms.ToolStripMenuItem menuWrapLines;
+        private System.Windows.Forms.ToolStripMenuItem menuShowSearch;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripTextBox toolStripTextBox1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
+        private System.Windows.Forms.NumericUpDown nbDebugLogKeepDays;
+        private System.Windows.Forms.Label lblKeepDaysDebugLog;
+        private System.Windows.Forms.Button bttnClearDebugLog;
+        private System.Windows.Forms.Button bttnDebugLogEnd;
+        private System.Windows.Forms.Button bttnDebugLogTop;
+        private System.Windows.Forms.TabPage tabPageErrorLog;
+        private System.Windows.Forms.Label lblErrorLogNoData;
+        private System.Windows.Forms.Button bttnRefreshErrorLog;
+        private System.Windows.Forms.RichTextBox rtbErrorLog;
+        private System.Windows.Forms.NumericUpDown nbErrorLogKeepDays;
+        private System.Windows.Forms.Label lblKeepDaysErrorLog;
+        private System.Windows.Forms.Button bttnClearErrorLog;
+        private System.Windows.Forms.Button bttnErrorLogEnd;
+        private System.Windows.Forms.Button bttnErrorLogTop;
+        private System.Windows.Forms.TabPage tabPageTestApp;
+        private System.Windows.Forms.Button testBttnTestLogWrite;
+        private System.Windows.Forms.Button testBttnClearDatabaseSettings;
+        private System.Windows.Forms.Button testBttnExceptionTest;
+        private System.Windows.Forms.TextBox testTextBoxChannelName;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Button testBttnModifyAllProgramTimes;
+        private System.Windows.Forms.Button testBttnTestScheduleRepair;
+        private System.Windows.Forms.NumericUpDown testNumBoxProgOffset;
+        private System.Windows.Forms.Button testBttnWhatsMyScheds;
+        private System.Windows.Forms.Button testBttnModifyCancelledSchedules;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Button testBttnModifyScheduleProgramTitles;
+        private System.Windows.Forms.DataGridViewComboBoxColumn dataGridViewComboBoxColumn2;
+        private System.Windows.Forms.DataGridViewComboBoxColumn dataGridViewComboBoxColumn3;
+        private System.Windows.Forms.ContextMenuStrip cmsCleanerLog;
+        private System.Windows.Forms.ToolStripMenuItem menuSendTitleToTester;
+        private System.Windows.Forms.ToolStripMenuItem menuSendDescToTester;
+        private System.Windows.Forms.ToolStripMenuItem menuShowDescChanges;
+        private System.Windows.Forms.ToolStripSeparator cmsCleanerLogSeperator1;
+        private System.Windows.Forms.ToolStripMenuItem menuCollapseGroup;
+        private System.Windows.Forms.ToolStripMenuItem menuExpandGroup;
+        private System.Windows.Forms.ToolStripMenuItem menuCollapseAll;
+        private System.Windows.Forms.ToolStripMenuItem menuExpandAll;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.ToolStripMenuItem menuSortByUpdateTime;
+        private System.Windows.Forms.ToolStripMenuItem menuSortByDisplayOrder;
+        private System.Windows.Forms.ToolStripMenuItem menuSortByDisplayName;
+        private System.Windows.Forms.Button bttnHelpRegex;
+        private System.Windows.Forms.Button bttnHelp;
+        private System.Windows.Forms.ContextMenuStrip cmsTestFilters;
+        private System.Windows.Forms.ToolStripMenuItem menuAllFilters;
+        private System.Windows.Forms.ToolStripMenuItem menuSelectedFilters;
+        private System.Windows.Forms.ToolStripMenuItem menuFiltersForChannel;
+        private System.Windows.Forms.ToolStripMenuItem menuChannelsALL;
+        private System.Windows.Forms.ToolStripSeparator menuSeparator1;
+        private System.ComponentModel.BackgroundWorker bgwCleanerLog;
+        private System.ComponentModel.BackgroundWorker bgwSchedRepairLog;
+        private System.ComponentModel.BackgroundWorker bgwDebugLog;
+        private System.ComponentModel.BackgroundWorker bgwErrorLog;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem10;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem11;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem12;
+        private System.Windows.Forms.ContextMenuStrip cmsScheduleLog;
+        private System.Windows.Forms.ToolStripMenuItem menuShowAll;
+        private System.Windows.Forms.ToolStripSeparator cmsScheduleLogSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem menuCollapseGroup2;
+        private System.Windows.Forms.ToolStripMenuItem menuExpandGroup2;
+        private System.Windows.Forms.ToolStripMenuItem menuCollapseAll2;
+        private System.Windows.Forms.ToolStripMenuItem menuExpandAll2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn6;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn4;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn7;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn8;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn6;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn9;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn10;
+        private System.Windows.Forms.ToolTip toolTip1;
+        private System.Windows.Forms.ToolTip toolTipMsg;
     }
 }

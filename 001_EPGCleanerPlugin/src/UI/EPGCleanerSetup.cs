@@ -1,17 +1,351 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using EPGCleanerPlugin.Logging;
 using EPGCleanerPlugin.Utils;
 using EPGCleanerPlugin.Properties;
+using TvDatabase;
 
 namespace EPGCleanerPlugin.UI
 {
   public partial class EPGCleanerSetup : SetupTv.SectionSettings
   {
+    #region constants and fields
+
+    // Column indexes of the filter grids, in the designer's column order
+    private const int colIdx_bEnabled = 0;
+    private const int colIdx_sRegexPttn = 1;
+    private const int colIdx_bMoveToDesc = 2;
+    private const int colIdx_sReplaceWith = 3;
+    private const int colIdx_sChannels = 4;
+    private const int colIdx_bttnChSelect = 5;
+    private const int colIdx_sRegexError = 7;
+
+    // Shown in the Replace With column of a filter that moves its match to the description (as EPGCleaner logs it)
+    private const string LblMoveToDesc = "[move to description]";
+    private const string LblRegexExpression = "Regex Expression:";
+    private const string LblCleanerLogDescOrig = "Original description";
+    private const string LblCleanerLogDescNew = "Cleaned description";
+
+    private enum FilterTestOptions
+    {
+      AllFilters,
+      SelectedFilters,
+      ChannelFilters
+    }
+
+    // Row styles of the filter grids
+    private readonly DataGridViewCellStyle dgvCellStyleDisabled = new DataGridViewCellStyle();
+    private readonly DataGridViewCellStyle dgvCellStyleInvalidRegex = new DataGridViewCellStyle();
+    private readonly DataGridViewCellStyle dgvCellStyleRegex = new DataGridViewCellStyle();
+    private readonly DataGridViewCellStyle dgvCellStyleSimple = new DataGridViewCellStyle();
+
+    private ChannelsDropDown channelsDropDown;
+
+    // True while the settings are put into the controls: their change events are not user changes then
+    private bool _settingsLoading;
+
+    // Last write time of each log as it is displayed (MinValue: not displayed)
+    private DateTime _dtDisplayedCleanerLog = DateTime.MinValue;
+    private DateTime _dtDisplayedSchedRepairLog = DateTime.MinValue;
+    private DateTime _dtDisplayedDebugLog = DateTime.MinValue;
+    private DateTime _dtDisplayedErrorLog = DateTime.MinValue;
+
+    // Filters copied with the Copy menu: enabled, pattern, move to description, replace with, channels
+    private readonly List<object[]> _copiedFilters = new List<object[]>();
+
+    /// <summary> The user changed settings since they were loaded or saved </summary>
+    private bool SettingsChanged { get; set; }
+
+    #endregion constants and fields
+
+    public EPGCleanerSetup()
+    {
+      // The row styles and the drop-down are made first: the grids' RowsAdded and Scroll handlers
+      // use them while InitializeComponent runs.
+      dgvCellStyleDisabled.ForeColor = SystemColors.GrayText;
+      dgvCellStyleDisabled.BackColor = SystemColors.Control;
+      dgvCellStyleDisabled.SelectionForeColor = SystemColors.GrayText;
+      dgvCellStyleDisabled.SelectionBackColor = SystemColors.ControlLight;
+      dgvCellStyleInvalidRegex.ForeColor = Color.Firebrick;
+      dgvCellStyleInvalidRegex.BackColor = Color.MistyRose;
+      dgvCellStyleInvalidRegex.SelectionForeColor = Color.MistyRose;
+      dgvCellStyleInvalidRegex.SelectionBackColor = Color.Firebrick;
+      dgvCellStyleRegex.ForeColor = SystemColors.WindowText;
+      dgvCellStyleRegex.BackColor = SystemColors.Window;
+      dgvCellStyleSimple.ForeColor = Color.FromArgb(0, 70, 213);
+      dgvCellStyleSimple.BackColor = SystemColors.Window;
+
+      channelsDropDown = new ChannelsDropDown(this);
+
+      InitializeComponent();
+
+      // Mono sizes the selected page to its TabControl when InitializeComponent adds it, before the TabControl is
+      // sized, and the page's anchored controls take their distances from that small page: give the page its size
+      // again and let its controls take their distances from it.
+      foreach (var tabControl in new[] { tabControlSetup, tabControlFilters, tabControlLogging })
+      {
+        var page = tabControl.SelectedTab;
+        page.SuspendLayout();
+        page.Bounds = tabControl.DisplayRectangle;
+        foreach (Control control in page.Controls)
+        {
+          var anchor = control.Anchor;
+          control.Anchor = AnchorStyles.None;
+          control.Anchor = anchor;
+        }
+        page.ResumeLayout(false);
+      }
+
+      // The designer holds the Logging and Debug Log tabs; they are shown when logging and debug are switched on.
+      tabControlSetup.TabPages.Remove(tabPageLogging);
+      SetDebugLogVisiblity(false);
+
+      // Deleting and moving filters removes rows without changing any cell value
+      dgvTitleFilters.RowsRemoved += (sender, e) => SettingsChanged = true;
+      dgvDescFilters.RowsRemoved += (sender, e) => SettingsChanged = true;
+    }
+
+    #region section activation
+
+    public override void OnSectionActivated()
+    {
+      _settingsLoading = true;
+      try
+      {
+        ChannelManager.LoadDisplayChannels();
+        Settings.Load();
+
+        // general settings
+        cbUpperToTitleCase.Checked = Settings.UpperToTitleCase;
+        tbUpperToTitleChannels.Text = Settings.UpperToTitleCaseAllChannels
+          ? ChannelManager.ALL : ChannelManager.GetCsvDisplayNamesWithAllOrNone(Settings.UpperToTitleCaseChannelIds);
+        tbIgnoreList.Lines = Settings.UpperToTitleCaseIgnoreList.ToArray();
+        cbFixShortDesc.Checked = Settings.FixShortDesc;
+        tbSeparator.Text = Settings.FixShortDescSeparator.Trim();
+        tbFixShortDescChannels.Text = Settings.FixShortDescAllChannels
+          ? ChannelManager.ALL : ChannelManager.GetCsvDisplayNamesWithAllOrNone(Settings.FixShortDescChannelIds);
+        cbSimpleFilter.Checked = Settings.SimpleFilter;
+        cbFiltersMatchAll.Checked = Settings.FiltersMatchAll;
+        cbRepairSchedules.Checked = Settings.RepairSchedules;
+        SetNumericValue(nbSchedRepairMins, Settings.MaxScheduleRepairMins);
+        tbTestTitle.Text = Settings.TestTitle;
+        syncTbTestDesc.Text = Settings.TestDescription;
+
+        // Enable the settings' dependent controls also when a check box kept its value
+        cbUpperToTitleCase_CheckedChanged(cbUpperToTitleCase, EventArgs.Empty);
+        cbFixShortDesc_CheckedChanged(cbFixShortDesc, EventArgs.Empty);
+        cbRepairSchedules_CheckedChanged(cbRepairSchedules, EventArgs.Empty);
+
+        // logging settings
+        cbLogging.Checked = Settings.LogEnabled;
+        cbDebug.Checked = Settings.Debug;
+        SetNumericValue(nbSchedLogKeepDays, Settings.SchedRepairLogKeepDays);
+        SetNumericValue(nbDebugLogKeepDays, Settings.DebugLogKeepDays);
+        SetNumericValue(nbErrorLogKeepDays, Settings.ErrorLogKeepDays);
+        cbSchedLogAll.Checked = Settings.SchedRepairLogShowAll;
+        cbCleanerLogDesc.Checked = Settings.CleanerLogShowDescriptions;
+
+        // filters
+        LoadFilters(dgvTitleFilters, Settings.TitleFilters);
+        LoadFilters(dgvDescFilters, Settings.DescriptionFilters);
+        cbSimpleFilter_CheckedChanged(cbSimpleFilter, EventArgs.Empty);
+
+        // "Filters for Channel" test menu: the display channels after its (hidden) ALL item and separator
+        while (menuFiltersForChannel.DropDownItems.Count > 2)
+        {
+          menuFiltersForChannel.DropDownItems.RemoveAt(2);
+        }
+        foreach (var channel in ChannelManager.DisplayChannels)
+        {
+          menuFiltersForChannel.DropDownItems.Add(channel.DisplayName);
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+      finally
+      {
+        _settingsLoading = false;
+        SettingsChanged = false;
+      }
+    }
+
+    public override void OnSectionDeActivated()
+    {
+      try
+      {
+        // Close the channels drop-down (it writes its choice back) and commit a filter being edited
+        if (channelsDropDown.Visible)
+        {
+          channelsDropDown.HideDropDown();
+        }
+        dgvTitleFilters.EndEdit();
+        dgvDescFilters.EndEdit();
+
+        if (SettingsChanged)
+        {
+          // general settings
+          Settings.UpperToTitleCase = cbUpperToTitleCase.Checked;
+          Settings.UpperToTitleCaseAllChannels = tbUpperToTitleChannels.Text == ChannelManager.ALL;
+          Settings.UpperToTitleCaseChannelIds = ChannelManager.GetChannelIds(tbUpperToTitleChannels.Text);
+          var ignoreList = new List<string>();
+          foreach (var line in tbIgnoreList.Lines)
+          {
+            if (!line.IsNullEmptyOrSpace())
+            {
+              ignoreList.Add(line.Trim());
+            }
+          }
+          Settings.UpperToTitleCaseIgnoreList = ignoreList;
+          Settings.FixShortDesc = cbFixShortDesc.Checked;
+          // The separator is put between spaces, as the filter tester shows it
+          Settings.FixShortDescSeparator = tbSeparator.Text.Trim() == string.Empty ? " " : string.Format(" {0} ", tbSeparator.Text);
+          Settings.FixShortDescAllChannels = tbFixShortDescChannels.Text == ChannelManager.ALL;
+          Settings.FixShortDescChannelIds = ChannelManager.GetChannelIds(tbFixShortDescChannels.Text);
+          Settings.SimpleFilter = cbSimpleFilter.Checked;
+          Settings.FiltersMatchAll = cbFiltersMatchAll.Checked;
+          Settings.RepairSchedules = cbRepairSchedules.Checked;
+          Settings.MaxScheduleRepairMins = (int)nbSchedRepairMins.Value;
+          Settings.TestTitle = tbTestTitle.Text;
+          Settings.TestDescription = syncTbTestDesc.Text;
+
+          // logging settings
+          Settings.LogEnabled = cbLogging.Checked;
+          Settings.Debug = cbDebug.Checked;
+          Settings.SchedRepairLogKeepDays = (int)nbSchedLogKeepDays.Value;
+          Settings.DebugLogKeepDays = (int)nbDebugLogKeepDays.Value;
+          Settings.ErrorLogKeepDays = (int)nbErrorLogKeepDays.Value;
+          Settings.SchedRepairLogShowAll = cbSchedLogAll.Checked;
+          Settings.CleanerLogShowDescriptions = cbCleanerLogDesc.Checked;
+
+          // filters
+          Settings.TitleFilters = GetFilters(dgvTitleFilters);
+          Settings.DescriptionFilters = GetFilters(dgvDescFilters);
+        }
+
+        // Also saves what the log viewers set (e.g. the cleaner log's group sorting)
+        if (Settings.IsChanged)
+        {
+          Settings.Save();
+        }
+        SettingsChanged = false;
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private static void SetNumericValue(NumericUpDown numericUpDown, int value)
+    {
+      numericUpDown.Value = Math.Max(numericUpDown.Minimum, Math.Min(numericUpDown.Maximum, value));
+    }
+
+    private void LoadFilters(DataGridView dgv, List<EPGFilter> filters)
+    {
+      // Remove the displayed filters, keeping the new row template
+      for (var i = dgv.Rows.Count - 1; i >= 0; i--)
+      {
+        if (!dgv.Rows[i].IsNewRow)
+        {
+          dgv.Rows.RemoveAt(i);
+        }
+      }
+
+      foreach (var filter in filters)
+      {
+        var pattern = filter.RegexPattern;
+        if (cbSimpleFilter.Checked)
+        {
+          try
+          {
+            pattern = Util.RegexToSimple(pattern);
+          }
+          catch (Exception ex)
+          {
+            Log.Error.Write(ex, "{0} Filter [{1}]", (dgv == dgvTitleFilters ? "Title" : "Description"), dgv.NewRowIndex + 1);
+          }
+        }
+
+        InsertFilterRow(dgv, dgv.NewRowIndex, filter.Enabled, pattern, filter.MoveToDescription, filter.ReplaceWith.Escape(),
+          filter.ApplyToAllChannels ? ChannelManager.ALL : ChannelManager.GetCsvDisplayNamesWithAllOrNone(filter.ChannelIds));
+      }
+    }
+
+    private List<EPGFilter> GetFilters(DataGridView dgv)
+    {
+      var filters = new List<EPGFilter>();
+
+      foreach (DataGridViewRow row in dgv.Rows)
+      {
+        // A filter without pattern has nothing to do
+        if (row.IsNewRow || (string)row.Cells[colIdx_sRegexPttn].Value == string.Empty) continue;
+
+        var moveToDesc = (bool)row.Cells[colIdx_bMoveToDesc].Value;
+        var channels = (string)row.Cells[colIdx_sChannels].Value;
+        var replaceWith = moveToDesc ? (string)row.Cells[colIdx_sReplaceWith].Tag : (string)row.Cells[colIdx_sReplaceWith].Value;
+
+        var filter = new EPGFilter();
+        filter.Enabled = (bool)row.Cells[colIdx_bEnabled].Value;
+        // The server applies the pattern as a regex
+        filter.RegexPattern = GetRegexPattern(row);
+        filter.ReplaceWith = replaceWith.UnEscape();
+        filter.MoveToDescription = moveToDesc;
+        filter.ApplyToAllChannels = channels == ChannelManager.ALL;
+        filter.ChannelIds = ChannelManager.GetChannelIds(channels);
+        filter.RegexError = (string)row.Cells[colIdx_sRegexError].Value != string.Empty;
+        filters.Add(filter);
+      }
+
+      return filters;
+    }
+
+    #endregion section activation
+
     #region admin methods
+
+    private void MoveSelectedFiltersUp(DataGridView dgv)
+    {
+      try
+      {
+        var currCell = dgv.CurrentCell;
+        var selectedRows = GetSelectedRows(dgv);
+
+        // Loop through the selected rows and move each row up
+        for (var i = 0; i < selectedRows.Count; i++)
+        {
+          // Ensure the selected filter is still below the selected filters above it.
+          if (selectedRows[i].Index - i > 0)
+          {
+            var curIndex = selectedRows[i].Index;
+            dgv.Rows.Remove(selectedRows[i]);
+
+            // Temporarily disable adding tasks while inserting into the list
+            dgv.RowsAdded -= dgvFilters_RowsAdded;
+            dgv.Rows.Insert(curIndex - 1, selectedRows[i]);
+            dgv.RowsAdded += dgvFilters_RowsAdded;
+          }
+        }
+
+        // Reset the selection and highlight
+        dgv.CurrentCell = currCell;
+        dgv.ClearSelection();
+        foreach (DataGridViewRow row in selectedRows)
+        {
+          row.Selected = true;
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
 
     private void MoveSelectedFiltersDown(DataGridView dgv)
     {
@@ -199,6 +533,186 @@ namespace EPGCleanerPlugin.UI
     {
       dgv.ClearSelection();
       dgv.CurrentCell = null;
+    }
+
+    private void CopySelectedFilters(DataGridView dgv)
+    {
+      try
+      {
+        _copiedFilters.Clear();
+        foreach (var row in GetSelectedRows(dgv))
+        {
+          _copiedFilters.Add(new object[]
+          {
+            row.Cells[colIdx_bEnabled].Value,
+            row.Cells[colIdx_sRegexPttn].Value,
+            row.Cells[colIdx_bMoveToDesc].Value,
+            row.Cells[colIdx_sReplaceWith].Tag ?? string.Empty,
+            row.Cells[colIdx_sChannels].Value
+          });
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void PasteFilters(DataGridView dgv)
+    {
+      try
+      {
+        // Paste below the current filter, or at the end
+        var index = (dgv.CurrentCell == null || dgv.CurrentCell.RowIndex == -1 || dgv.Rows[dgv.CurrentCell.RowIndex].IsNewRow)
+          ? dgv.NewRowIndex : dgv.CurrentCell.RowIndex + 1;
+
+        dgv.ClearSelection();
+        foreach (var values in _copiedFilters)
+        {
+          // Only title filters move their match to the description
+          var row = InsertFilterRow(dgv, index++, (bool)values[0], (string)values[1],
+            dgv == dgvTitleFilters && (bool)values[2], (string)values[3], (string)values[4]);
+          row.Selected = true;
+        }
+
+        lblHasInvalidFilters.Visible = HasRegexErrors(dgvTitleFilters) || HasRegexErrors(dgvDescFilters);
+        SettingsChanged = true;
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    /// <summary> Inserts a filter row with its regex error and style, without the grid's cell change handling </summary>
+    private DataGridViewRow InsertFilterRow(DataGridView dgv, int index, bool enabled, string pattern, bool moveToDesc,
+      string replaceWith, string channels)
+    {
+      var settingsLoading = _settingsLoading;
+      _settingsLoading = true;
+      try
+      {
+        dgv.Rows.Insert(index, 1);
+        var row = dgv.Rows[index];
+
+        row.Cells[colIdx_bEnabled].Value = enabled;
+        row.Cells[colIdx_sRegexPttn].Value = pattern;
+        row.Cells[colIdx_bMoveToDesc].Value = moveToDesc;
+        // SetRowStyle shows the Replace With value kept in the tag, or the move to description label
+        row.Cells[colIdx_sReplaceWith].Tag = replaceWith;
+        row.Cells[colIdx_sChannels].Value = channels;
+        row.Cells[colIdx_sRegexError].Value = pattern == string.Empty ? string.Empty : Util.GetRegexError(GetRegexPattern(row));
+        SetRowStyle(row);
+
+        return row;
+      }
+      finally
+      {
+        _settingsLoading = settingsLoading;
+      }
+    }
+
+    /// <summary> The filter rows having any selected cell, in grid order </summary>
+    private List<DataGridViewRow> GetSelectedRows(DataGridView dgv)
+    {
+      var selectedRows = new List<DataGridViewRow>();
+
+      foreach (DataGridViewRow row in dgv.Rows)
+      {
+        if (!row.IsNewRow && (row.Selected || RowHasAnySelectedCells(row)))
+        {
+          selectedRows.Add(row);
+        }
+      }
+
+      return selectedRows;
+    }
+
+    private bool RowHasAnySelectedCells(DataGridViewRow row)
+    {
+      foreach (DataGridViewCell cell in row.Cells)
+      {
+        if (cell.Selected) return true;
+      }
+      return false;
+    }
+
+    /// <summary>
+    /// True if any of the filter rows applies to a channel of channelNames (ALL, NONE or
+    /// display names joined by ChannelManager.Separator).
+    /// </summary>
+    private bool RowsContainAnyOfChannelNames(List<DataGridViewRow> rows, string channelNames)
+    {
+      if (channelNames.IsNullEmptyOrSpace() || channelNames == ChannelManager.NONE) return false;
+
+      var names = new List<string>(channelNames.Split(new[] { ChannelManager.Separator }, StringSplitOptions.RemoveEmptyEntries));
+
+      foreach (var row in rows)
+      {
+        var rowChannels = (string)row.Cells[colIdx_sChannels].Value;
+
+        if (rowChannels.IsNullEmptyOrSpace() || rowChannels == ChannelManager.NONE) continue;
+        if (rowChannels == ChannelManager.ALL || channelNames == ChannelManager.ALL) return true;
+
+        foreach (var name in rowChannels.Split(new[] { ChannelManager.Separator }, StringSplitOptions.RemoveEmptyEntries))
+        {
+          if (names.Contains(name)) return true;
+        }
+      }
+
+      return false;
+    }
+
+    private void OpenChannelSelector(ChannelSelector.FilterItem filterItem)
+    {
+      try
+      {
+        if (filterItem == null) return;
+
+        var dgv = filterItem.FilterType == EPGFilter.Type.Title ? dgvTitleFilters : dgvDescFilters;
+        var cell = dgv[colIdx_sChannels, filterItem.RowIndex];
+
+        if (channelsDropDown.Visible)
+        {
+          channelsDropDown.HideDropDown();
+        }
+
+        using (var selector = new ChannelSelector((string)cell.Value))
+        {
+          // The grid's cell value change handler enables and restyles the filter
+          if (selector.ShowDialog(this) == DialogResult.OK)
+          {
+            cell.Value = selector.Channels;
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void OpenChannelSelector(TextBox tbChannels)
+    {
+      try
+      {
+        if (channelsDropDown.Visible)
+        {
+          channelsDropDown.HideDropDown();
+        }
+
+        using (var selector = new ChannelSelector(tbChannels.Text))
+        {
+          if (selector.ShowDialog(this) == DialogResult.OK)
+          {
+            tbChannels.Text = selector.Channels;
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
     }
 
     #endregion admin methods
@@ -894,6 +1408,492 @@ namespace EPGCleanerPlugin.UI
     }
 
     #endregion DataGridView events
+
+    #region filter buttons and menu events
+
+    private void bttnFilterMenu_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        var dgv = tabControlFilters.SelectedTab == tabPageTitleFilters ? dgvTitleFilters : dgvDescFilters;
+        dgv.Focus();
+
+        if (sender == bttnFilterAdd)
+          AddNewFilter(dgv);
+        else if (sender == bttnFilterMoveUp)
+          MoveSelectedFiltersUp(dgv);
+        else if (sender == bttnFilterMoveDn)
+          MoveSelectedFiltersDown(dgv);
+        else if (sender == bttnFilterDelete)
+          DeleteSelectedFilters(dgv);
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void cmsFilters_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+    {
+      try
+      {
+        var dgv = tabControlFilters.SelectedTab == tabPageTitleFilters ? dgvTitleFilters : dgvDescFilters;
+        var hasSelection = GetSelectedRows(dgv).Count > 0;
+
+        menuCopyFilter.Enabled = hasSelection;
+        menuPasteFilter.Enabled = _copiedFilters.Count > 0;
+        menuTestSelectedFilters.Enabled = hasSelection;
+        menuEnableSelectedFilters.Enabled = hasSelection;
+        menuDisableSelectedFilters.Enabled = hasSelection;
+        menuMoveFiltersUp.Enabled = hasSelection;
+        menuMoveFiltersDn.Enabled = hasSelection;
+        menuDeleteFilters.Enabled = hasSelection;
+        menuConvertToRegex.Enabled = hasSelection;
+        menuConvertToSimple.Enabled = hasSelection;
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void cmsFilters_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+    {
+      try
+      {
+        cmsFilters.Hide();
+        var dgv = tabControlFilters.SelectedTab == tabPageTitleFilters ? dgvTitleFilters : dgvDescFilters;
+
+        if (e.ClickedItem == menuCopyFilter)
+          CopySelectedFilters(dgv);
+        else if (e.ClickedItem == menuPasteFilter)
+          PasteFilters(dgv);
+        else if (e.ClickedItem == menuSelectAll)
+          SelectAllFilters(dgv);
+        else if (e.ClickedItem == menuClearSelection)
+          ClearFilterSelections(dgv);
+        else if (e.ClickedItem == menuTestSelectedFilters)
+        {
+          if (dgv == dgvTitleFilters)
+            RunTitleFilterTest(GetFilterTestRows(dgv, FilterTestOptions.SelectedFilters));
+          else
+            RunDescFilterTest(GetFilterTestRows(dgv, FilterTestOptions.SelectedFilters));
+        }
+        else if (e.ClickedItem == menuEnableSelectedFilters)
+          EnableSelectedFilters(dgv);
+        else if (e.ClickedItem == menuDisableSelectedFilters)
+          DisableSelectedFilters(dgv);
+        else if (e.ClickedItem == menuMoveFiltersUp)
+          MoveSelectedFiltersUp(dgv);
+        else if (e.ClickedItem == menuMoveFiltersDn)
+          MoveSelectedFiltersDown(dgv);
+        else if (e.ClickedItem == menuAddFilter)
+          AddNewFilter(dgv);
+        else if (e.ClickedItem == menuDeleteFilters)
+          DeleteSelectedFilters(dgv);
+        else if (e.ClickedItem == menuConvertToRegex)
+        {
+          ShowConvertToMessage();
+          ConvertSelectedFiltersToRegex(dgv);
+        }
+        else if (e.ClickedItem == menuConvertToSimple)
+        {
+          ShowConvertToMessage();
+          ConvertSelectedFiltersToSimple(dgv);
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    #endregion filter buttons and menu events
+
+    #region general settings events
+
+    private void checkBox_CheckedChanged(object sender, EventArgs e)
+    {
+      SettingsChanged = true;
+    }
+
+    private void numericUpDown_ValueChanged(object sender, EventArgs e)
+    {
+      SettingsChanged = true;
+    }
+
+    private void textBox_TextChanged(object sender, EventArgs e)
+    {
+      SettingsChanged = true;
+    }
+
+    private void cbUpperToTitleCase_CheckedChanged(object sender, EventArgs e)
+    {
+      try
+      {
+        bttnIgnoreListShow.Enabled = cbUpperToTitleCase.Checked;
+        tbUpperToTitleChannels.Enabled = cbUpperToTitleCase.Checked;
+        bttnUpperToTitleChannels.Enabled = cbUpperToTitleCase.Checked;
+        if (!cbUpperToTitleCase.Checked)
+        {
+          pnlIgnoreList.Visible = false;
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+
+      SettingsChanged = true;
+    }
+
+    private void cbFixShortDesc_CheckedChanged(object sender, EventArgs e)
+    {
+      try
+      {
+        tbSeparator.Enabled = cbFixShortDesc.Checked;
+        tbFixShortDescChannels.Enabled = cbFixShortDesc.Checked;
+        bttnFixShortDescChannels.Enabled = cbFixShortDesc.Checked;
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+
+      SettingsChanged = true;
+    }
+
+    private void cbRepairSchedules_CheckedChanged(object sender, EventArgs e)
+    {
+      nbSchedRepairMins.Enabled = cbRepairSchedules.Checked;
+      SettingsChanged = true;
+    }
+
+    private void cbSimpleFilter_CheckedChanged(object sender, EventArgs e)
+    {
+      try
+      {
+        var headerText = cbSimpleFilter.Checked ? "Simple Expression: ( * ? < > )" : LblRegexExpression;
+        col_title_regex.HeaderText = headerText;
+        col_desc_regex.HeaderText = headerText;
+
+        // The patterns are read as simple filters or as regex now: check them again and restyle the rows
+        foreach (var dgv in new[] { dgvTitleFilters, dgvDescFilters })
+        {
+          foreach (DataGridViewRow row in dgv.Rows)
+          {
+            if (row.IsNewRow) continue;
+
+            row.Cells[colIdx_sRegexError].Value = (string)row.Cells[colIdx_sRegexPttn].Value == string.Empty
+              ? string.Empty : Util.GetRegexError(GetRegexPattern(row));
+            SetRowStyle(row);
+          }
+        }
+        lblHasInvalidFilters.Visible = HasRegexErrors(dgvTitleFilters) || HasRegexErrors(dgvDescFilters);
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+
+      SettingsChanged = true;
+    }
+
+    private void cbShowHideGenSettings_CheckedChanged(object sender, EventArgs e)
+    {
+      try
+      {
+        // Checked hides the General settings: the filters move up into their room
+        var hide = cbShowHideGenSettings.Checked;
+        var shift = (gbGeneral.Bottom - lblGeneral.Bottom) * (hide ? 1 : -1);
+
+        pnlIgnoreList.Visible = false;
+        gbGeneral.Visible = !hide;
+        lblGeneral.Visible = hide;
+        cbShowHideGenSettings.Top -= shift;
+        pnlFilterBttns.Top -= shift;
+        lblHasInvalidFilters.Top -= shift;
+        tabControlFilters.Top -= shift;
+        tabControlFilters.Height += shift;
+
+        var image = Resources.img_slide_up;
+        if (hide)
+        {
+          image.RotateFlip(RotateFlipType.RotateNoneFlipY);
+        }
+        cbShowHideGenSettings.Image = image;
+        toolTip1.SetToolTip(cbShowHideGenSettings, hide ? "Show General Settings" : "Hide General Settings");
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void cbShowHideGenSettings_MouseEnter(object sender, EventArgs e)
+    {
+      cbShowHideGenSettings.FlatAppearance.BorderSize = 1;
+    }
+
+    private void cbShowHideGenSettings_MouseLeave(object sender, EventArgs e)
+    {
+      cbShowHideGenSettings.FlatAppearance.BorderSize = 0;
+    }
+
+    private void bttnIgnoreListShow_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        // The list opens over its button: the list's hide button takes the show button's place.
+        pnlIgnoreList.Location = tabPageSettings.PointToClient(bttnIgnoreListShow.Parent.PointToScreen(bttnIgnoreListShow.Location));
+        pnlIgnoreList.Visible = true;
+        pnlIgnoreList.BringToFront();
+        tbIgnoreList.Focus();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void bttnIgnoreListHide_Click(object sender, EventArgs e)
+    {
+      pnlIgnoreList.Visible = false;
+      bttnIgnoreListShow.Focus();
+    }
+
+    private void bttnUpperToTitleChannels_Click(object sender, EventArgs e)
+    {
+      OpenChannelSelector(tbUpperToTitleChannels);
+    }
+
+    private void bttnFixShortDescChannels_Click(object sender, EventArgs e)
+    {
+      OpenChannelSelector(tbFixShortDescChannels);
+    }
+
+    private void tbChannels_EnabledChanged(object sender, EventArgs e)
+    {
+      // The read-only text box keeps its window colour: grey it when disabled like the other controls
+      var tb = (TextBox)sender;
+      tb.BackColor = tb.Enabled ? SystemColors.Window : SystemColors.Control;
+    }
+
+    private void tbChannels_TextChanged(object sender, EventArgs e)
+    {
+      var tb = (TextBox)sender;
+      toolTip1.SetToolTip(tb, tb.Text.Wrap(ChannelManager.Separator, 55));
+      SettingsChanged = true;
+    }
+
+    private void tbChannels_MouseDown(object sender, MouseEventArgs e)
+    {
+      try
+      {
+        if (e.Button != MouseButtons.Left) return;
+
+        // A click closes the open drop-down, otherwise opens it under the text box
+        if (channelsDropDown.Visible)
+          channelsDropDown.HideDropDown();
+        else
+          channelsDropDown.ShowDropDown((TextBox)sender);
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void tbChannels_KeyDown(object sender, KeyEventArgs e)
+    {
+      try
+      {
+        var finalKeyPress = !e.Alt && !e.Control && e.KeyCode == Keys.Return;
+
+        // Hide the drop-down when enter is pressed; show it for enter, a-z or 0-9
+        if (channelsDropDown.Visible && finalKeyPress)
+        {
+          channelsDropDown.HideDropDown();
+          e.Handled = true;
+        }
+        else if (!channelsDropDown.Visible && !e.Alt && !e.Control &&
+                 (e.KeyCode == Keys.Return || (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9)))
+        {
+          channelsDropDown.ShowDropDown((TextBox)sender);
+          e.Handled = true;
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void bttnRefreshEPG_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        bttnRefreshEPG.Enabled = false;
+        pbRefreshingEPG.Visible = true;
+
+        var worker = new BackgroundWorker();
+        worker.DoWork += (s, args) =>
+        {
+          // Clear all programs and mark each channel as never grabbed: the server grabs all EPG again
+          foreach (var channel in Channel.ListAll())
+          {
+            foreach (var program in channel.ReferringProgram())
+            {
+              program.Remove();
+            }
+            channel.LastGrabTime = Schedule.MinSchedule;
+            channel.Persist();
+          }
+        };
+        worker.RunWorkerCompleted += (s, args) =>
+        {
+          if (args.Error != null)
+          {
+            Log.Error.Write(args.Error);
+          }
+          pbRefreshingEPG.Visible = false;
+          bttnRefreshEPG.Enabled = true;
+        };
+        worker.RunWorkerAsync();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+        pbRefreshingEPG.Visible = false;
+        bttnRefreshEPG.Enabled = true;
+      }
+    }
+
+    private void bttnHelp_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        Process.Start("http://wiki.team-mediaportal.com/1_MEDIAPORTAL_1/17_Extensions/4_Television/EPG_Cleaner");
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void bttnHelpRegex_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        Process.Start("https://learn.microsoft.com/dotnet/standard/base-types/regular-expression-language-quick-reference");
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    #endregion general settings events
+
+    #region test app events
+
+    private void testBttnTestLogWrite_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.TestLogWrite();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void testBttnClearDatabaseSettings_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.ClearPluginDatabaseSettings();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void testBttnExceptionTest_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.TestExceptionLogging();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void testBttnModifyAllProgramTimes_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.ModifyAllProgramTimes(testTextBoxChannelName.Text, (int)testNumBoxProgOffset.Value);
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void testBttnTestScheduleRepair_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.TestScheduleRepair();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void testBttnWhatsMyScheds_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.WhatAreMySchedules();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void testBttnModifyCancelledSchedules_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.ModifyCancelledSchedules();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private void testBttnModifyScheduleProgramTitles_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        TestApp.Tests.ModifyScheduleProgramTitles();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    #endregion test app events
 
     #endregion event handlers
   }

@@ -5,8 +5,524 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
+using EPGCleanerPlugin.Logging;
+
 namespace EPGCleanerPlugin.UI
 {
+  public class MyListView : ListView
+  {
+    #region Fields
+
+    private readonly List<ListViewItem> _virtualListViewCache;
+    private readonly MyListViewGroupCollection _groups;
+
+    private bool _showHiddenItems;
+    private bool _enableSelection;
+    private bool _showGroupItemCount;
+    private int _rowHeight;
+
+    private MyListViewItem _previousSelectedItem;
+    private MyListViewItem _selectedItemOnClick;
+    private ListViewItem _clickedItem;
+    private bool _groupRowClicked;
+
+    private Image _collapseImage;
+    private Image _expandImage;
+    private Font _groupHeaderFont;
+    private Color _groupHeaderForeColor;
+    private string _groupItemTypeLabel;
+    private Font _groupSubHeadingFont;
+    private Color _groupSubHeadingForeColor;
+
+    #endregion
+
+    public MyListView()
+    {
+      _virtualListViewCache = new List<ListViewItem>();
+      _groups = new MyListViewGroupCollection(this);
+
+      _enableSelection = true;
+      _rowHeight = 16;
+      _groupHeaderForeColor = SystemColors.HotTrack;
+      _groupSubHeadingForeColor = SystemColors.GrayText;
+
+      this.View = View.Details;
+      this.VirtualMode = true;
+      this.OwnerDraw = true;
+    }
+
+    #region Public Methods
+
+    /// <summary>
+    /// Removes all groups and items from the list view.
+    /// </summary>
+    public void ClearItems()
+    {
+      try
+      {
+        this.SelectedIndices.Clear();
+        _groups.Clear();
+        _virtualListViewCache.Clear();
+        _previousSelectedItem = null;
+        _clickedItem = null;
+        this.VirtualListSize = 0;
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    public void CollapseAll()
+    {
+      try
+      {
+        this.BeginUpdate();
+        foreach (MyListViewGroup group in _groups)
+          group.Collapse();
+        this.EndUpdate();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    public void ExpandAll()
+    {
+      try
+      {
+        this.BeginUpdate();
+        foreach (MyListViewGroup group in _groups)
+          group.Expand();
+        this.EndUpdate();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    public List<MyListViewGroup> GetCollapsedGroups()
+    {
+      return _groups.FindAll(group => group.IsCollapsed);
+    }
+
+    /// <summary>
+    /// Rebuilds the displayed rows from the order of the groups and their items,
+    /// showing the hidden items only when ShowHiddenItems is set.
+    /// </summary>
+    public void RefreshSorting()
+    {
+      try
+      {
+        MyListViewItem selectedItem = this.SelectedItem;
+
+        this.BeginUpdate();
+        _virtualListViewCache.Clear();
+
+        foreach (MyListViewGroup group in _groups)
+        {
+          bool groupAdded = false;
+          foreach (MyListViewItem item in group.Items)
+          {
+            if (!item.Visible && !_showHiddenItems) continue;
+
+            if (!groupAdded)
+            {
+              _virtualListViewCache.Add(group);
+              _virtualListViewCache.Add(group.Spacer);
+              groupAdded = true;
+            }
+
+            if (!group.IsCollapsed)
+            {
+              _virtualListViewCache.Add(item);
+              item.ListView = this;
+            }
+          }
+        }
+
+        this.VirtualListSize = _virtualListViewCache.Count;
+        this.SelectedItem = selectedItem;
+        this.EndUpdate();
+        this.Invalidate();
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    /// <summary>
+    /// Index of the group's last displayed row (its spacer when no item is displayed), -1 if the group is not displayed.
+    /// </summary>
+    public int IndexOfLastItemInGroup(MyListViewGroup group)
+    {
+      int index = _virtualListViewCache.IndexOf(group.Parent);
+      if (index < 0) return -1;
+
+      index++;
+      while (index + 1 < _virtualListViewCache.Count)
+      {
+        MyListViewItem item = _virtualListViewCache[index + 1] as MyListViewItem;
+        if (item == null || item.Group != group.Parent) break;
+        index++;
+      }
+      return index;
+    }
+
+    /// <summary>
+    /// Index where a group that is not displayed yet is inserted: before the next displayed group of Groups.
+    /// </summary>
+    public int GetInsertIndexForGroup(MyListViewGroup group)
+    {
+      int position = _groups.IndexOf(group.Parent);
+      if (position < 0) return -1;
+
+      for (int i = position + 1; i < _groups.Count; i++)
+      {
+        int index = _virtualListViewCache.IndexOf(_groups[i]);
+        if (index >= 0) return index;
+      }
+      return _virtualListViewCache.Count;
+    }
+
+    /// <summary>
+    /// Sizes the columns to the text of the displayed items: Mono measures no rows of a virtual list view.
+    /// </summary>
+    public new void AutoResizeColumns(ColumnHeaderAutoResizeStyle headerAutoResize)
+    {
+      if (headerAutoResize != ColumnHeaderAutoResizeStyle.ColumnContent)
+      {
+        base.AutoResizeColumns(headerAutoResize);
+        return;
+      }
+
+      try
+      {
+        foreach (ColumnHeader column in this.Columns)
+        {
+          int width = 0;
+          foreach (ListViewItem row in _virtualListViewCache)
+          {
+            if (row is MyListViewItem && column.Index < row.SubItems.Count)
+              width = Math.Max(width, TextRenderer.MeasureText(row.SubItems[column.Index].Text, row.SubItems[column.Index].Font).Width);
+          }
+          if (column.Index == 0 && this.SmallImageList != null)
+            width += this.SmallImageList.ImageSize.Width + 4;
+          column.Width = width + 8;
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    #endregion
+
+    #region Event Handling Methods
+
+    protected override void OnRetrieveVirtualItem(RetrieveVirtualItemEventArgs e)
+    {
+      if (e.ItemIndex >= 0 && e.ItemIndex < _virtualListViewCache.Count)
+        e.Item = _virtualListViewCache[e.ItemIndex];
+
+      base.OnRetrieveVirtualItem(e);
+    }
+
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+      try
+      {
+        ListViewItem item = this.GetItemAt(e.X, e.Y);
+        MyListViewGroup group = item as MyListViewGroup;
+        _clickedItem = group != null ? group.Parent : item;
+
+        // a click on a group header collapses or expands the group
+        if (e.Button == MouseButtons.Left && e.Clicks == 1 && group != null && group.IsParent)
+        {
+          if (group.IsCollapsed)
+            group.Expand();
+          else
+            group.Collapse();
+        }
+
+        _groupRowClicked = group != null;
+        _selectedItemOnClick = this.SelectedItem;
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+
+      base.OnMouseDown(e);
+    }
+
+    protected override void OnMouseUp(MouseEventArgs e)
+    {
+      _groupRowClicked = false;
+      base.OnMouseUp(e);
+    }
+
+    protected override void OnSelectedIndexChanged(EventArgs e)
+    {
+      try
+      {
+        if (this.SelectedIndices.Count > 0 && !_enableSelection)
+        {
+          this.SelectedIndices.Clear();
+          return;
+        }
+
+        // a click on a group header or spacer keeps the item that was selected
+        if (this.SelectedIndices.Count > 0 && this.SelectedItem == null && _groupRowClicked)
+        {
+          _groupRowClicked = false;
+          this.SelectedItem = _selectedItemOnClick;
+          return;
+        }
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+
+      base.OnSelectedIndexChanged(e);
+    }
+
+    #endregion
+
+    #region Drawing Methods
+
+    protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+    {
+      e.DrawDefault = true;
+      base.OnDrawColumnHeader(e);
+    }
+
+    protected override void OnDrawItem(DrawListViewItemEventArgs e)
+    {
+      try
+      {
+        // items are drawn per column in OnDrawSubItem
+        MyListViewGroup group = e.Item as MyListViewGroup;
+        if (group == null) return;
+
+        // the group rows are drawn over the whole width of the list view
+        Rectangle bounds = new Rectangle(e.Bounds.Left, e.Bounds.Top, Math.Max(e.Bounds.Width, this.ClientSize.Width - e.Bounds.Left), e.Bounds.Height);
+        using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+          e.Graphics.FillRectangle(backBrush, bounds);
+
+        if (group.IsSpacer)
+        {
+          int y = bounds.Top + bounds.Height / 2;
+          using (Pen linePen = new Pen(_groupHeaderForeColor))
+            e.Graphics.DrawLine(linePen, bounds.Left + 2, y, bounds.Right - 2, y);
+          return;
+        }
+
+        // the expand/collapse image is fitted into the row height
+        int x = bounds.Left + 2;
+        Image image = group.IsCollapsed ? _expandImage : _collapseImage;
+        if (image != null)
+        {
+          int height = Math.Min(image.Height, _rowHeight);
+          int width = image.Width * height / image.Height;
+          e.Graphics.DrawImage(image, x, bounds.Top + (bounds.Height - height) / 2, width, height);
+          x += width + 4;
+        }
+
+        Font headerFont = _groupHeaderFont ?? this.Font;
+        Font subHeadingFont = _groupSubHeadingFont ?? this.Font;
+        string header = group.HeaderLabel;
+        if (_showGroupItemCount)
+        {
+          int count = group.Items.FindAll(item => item.Visible || _showHiddenItems).Count;
+          header += string.IsNullOrEmpty(_groupItemTypeLabel) ?
+            string.Format("  ({0})", count) :
+            string.Format("  ({0} {1})", count, _groupItemTypeLabel);
+        }
+
+        x += DrawGroupText(e.Graphics, header, headerFont, _groupHeaderForeColor, x, bounds);
+        if (!string.IsNullOrEmpty(group.SubHeadingLabel))
+          DrawGroupText(e.Graphics, group.SubHeadingLabel, subHeadingFont, _groupSubHeadingForeColor, x + 12, bounds);
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+    {
+      try
+      {
+        // group headers and spacers are drawn over the whole row in OnDrawItem
+        if (e.Item is MyListViewGroup) return;
+
+        bool selected = this.SelectedIndices.Contains(e.ItemIndex);
+        Rectangle bounds = e.Bounds;
+        using (SolidBrush backBrush = new SolidBrush(selected ? SystemColors.Highlight : this.BackColor))
+          e.Graphics.FillRectangle(backBrush, bounds);
+
+        if (e.ColumnIndex == 0 && this.SmallImageList != null &&
+          e.Item.ImageIndex >= 0 && e.Item.ImageIndex < this.SmallImageList.Images.Count)
+        {
+          Size imageSize = this.SmallImageList.ImageSize;
+          this.SmallImageList.Draw(e.Graphics, bounds.Left + 2, bounds.Top + (bounds.Height - imageSize.Height) / 2, e.Item.ImageIndex);
+          bounds.X += imageSize.Width + 4;
+          bounds.Width -= imageSize.Width + 4;
+        }
+
+        TextRenderer.DrawText(e.Graphics, e.SubItem.Text, e.SubItem.Font, bounds,
+          selected ? SystemColors.HighlightText : e.SubItem.ForeColor,
+          TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine |
+          TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+      }
+      catch (Exception ex)
+      {
+        Log.Error.Write(ex);
+      }
+    }
+
+    private int DrawGroupText(Graphics graphics, string text, Font font, Color color, int x, Rectangle bounds)
+    {
+      TextFormatFlags flags = TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix;
+      Rectangle textBounds = new Rectangle(x, bounds.Top, Math.Max(0, bounds.Right - x), bounds.Height);
+      TextRenderer.DrawText(graphics, text, font, textBounds, color, flags);
+      return TextRenderer.MeasureText(graphics, text, font, textBounds.Size, flags).Width;
+    }
+
+    #endregion
+
+    #region Properties
+
+    public List<ListViewItem> VirtualListViewCache
+    {
+      get { return _virtualListViewCache; }
+    }
+
+    public new MyListViewGroupCollection Groups
+    {
+      get { return _groups; }
+    }
+
+    /// <summary>
+    /// Item or group under the last click, null if the click was not on a row.
+    /// </summary>
+    public ListViewItem ClickedItem
+    {
+      get { return _clickedItem; }
+    }
+
+    [Browsable(false)]
+    public MyListViewItem SelectedItem
+    {
+      get
+      {
+        if (this.SelectedIndices.Count == 0) return null;
+        int index = this.SelectedIndices[0];
+        return index < _virtualListViewCache.Count ? _virtualListViewCache[index] as MyListViewItem : null;
+      }
+      set
+      {
+        int index = value != null ? _virtualListViewCache.IndexOf(value) : -1;
+        this.SelectedIndices.Clear();
+        if (index >= 0 && _enableSelection)
+          this.SelectedIndices.Add(index);
+      }
+    }
+
+    /// <summary>
+    /// Item that was selected when its group collapsed, selected again when the group expands.
+    /// </summary>
+    [Browsable(false)]
+    public MyListViewItem PreviousSelectedItem
+    {
+      get { return _previousSelectedItem; }
+      set { _previousSelectedItem = value; }
+    }
+
+    public bool ShowHiddenItems
+    {
+      get { return _showHiddenItems; }
+      set
+      {
+        if (_showHiddenItems == value) return;
+        _showHiddenItems = value;
+        RefreshSorting();
+      }
+    }
+
+    public bool EnableSelection
+    {
+      get { return _enableSelection; }
+      set
+      {
+        _enableSelection = value;
+        if (!value) this.SelectedIndices.Clear();
+      }
+    }
+
+    public bool ShowGroupItemCount
+    {
+      get { return _showGroupItemCount; }
+      set { _showGroupItemCount = value; }
+    }
+
+    public Image CollapseImage
+    {
+      get { return _collapseImage; }
+      set { _collapseImage = value; }
+    }
+
+    public Image ExpandImage
+    {
+      get { return _expandImage; }
+      set { _expandImage = value; }
+    }
+
+    public Font GroupHeaderFont
+    {
+      get { return _groupHeaderFont; }
+      set { _groupHeaderFont = value; }
+    }
+
+    public Color GroupHeaderForeColor
+    {
+      get { return _groupHeaderForeColor; }
+      set { _groupHeaderForeColor = value; }
+    }
+
+    public string GroupItemTypeLabel
+    {
+      get { return _groupItemTypeLabel; }
+      set { _groupItemTypeLabel = value; }
+    }
+
+    public Font GroupSubHeadingFont
+    {
+      get { return _groupSubHeadingFont; }
+      set { _groupSubHeadingFont = value; }
+    }
+
+    public Color GroupSubHeadingForeColor
+    {
+      get { return _groupSubHeadingForeColor; }
+      set { _groupSubHeadingForeColor = value; }
+    }
+
+    public int RowHeight
+    {
+      get { return _rowHeight; }
+      set { _rowHeight = value; }
+    }
+
+    #endregion
+  }
+
   public class MyListViewGroupCollection : List<MyListViewGroup>
   {
     private MyListView _listView;
