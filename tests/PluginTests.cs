@@ -168,7 +168,7 @@ namespace EPGCleaner.Tests
     /// As the host imports an EPG for channel 1, a 10 minute program a title: the channel's programs are replaced by
     /// the EPG's, then ImportEpgPrograms is raised
     /// </summary>
-    private static void ImportEpg(TvServerEventDispatcher events, params string[] titles)
+    private static EpgChannel ImportEpg(TvServerEventDispatcher events, params string[] titles)
     {
       EpgChannel epgChannel = new EpgChannel(new DVBBaseChannel { NetworkId = 1, TransportId = 1, ServiceId = 1 });
       foreach (TvDatabase.Program old in Channel.ListAll().Single(c => c.IdChannel == 1).ReferringProgram())
@@ -184,6 +184,7 @@ namespace EPGCleaner.Tests
                                "", "", "", "", 0, "", -1).Persist();
       }
       events.Fire(new TvServerEventArgs(TvServerEventType.ImportEpgPrograms, epgChannel));
+      return epgChannel;
     }
 
     private static void SetSetting(string tag, string value)
@@ -236,6 +237,23 @@ namespace EPGCleaner.Tests
       Assert.Equal(new[] { "Vera|A body is found.", "The Great Escape|Prisoners plan a breakout." }, Programs(1));
       Assert.Equal(new[] { "New: Vera|A body is found. [S]" }, Programs(2));
       Assert.Contains("EpgChannel.Programs is null or empty", File.ReadAllText(Log.Debug.LogPath));
+    }
+
+    [Fact]
+    public void ProgramsMatchingTheEpgGetTheirEpgDescriptionBack()
+    {
+      WriteDb();
+      EPGCleanerPlugin.EPGCleaner plugin = new EPGCleanerPlugin.EPGCleaner();
+      TvServerEventDispatcher events = Start(plugin, new PowerScheduler());
+      EpgChannel epgChannel = ImportEpg(events, "Vera");
+      TvDatabase.Program program = Channel.ListAll().Single(c => c.IdChannel == 1).ReferringProgram().Single();
+      program.Description = "cleaned before";
+      program.Persist();
+
+      events.Fire(new TvServerEventArgs(TvServerEventType.ImportEpgPrograms, epgChannel));
+      plugin.Stop();
+
+      Assert.Equal(new[] { "Vera|d" }, Programs(1));
     }
 
     [Fact]
@@ -294,8 +312,9 @@ namespace EPGCleaner.Tests
       Assert.Equal(T(75), ObjectFactory.GetCollection<Recording>(new SqlBuilder(StatementType.Select, typeof(Recording)).GetStatement(true).Execute()).Single().EndTime);
       Assert.Equal(T(75), Schedule.Retrieve(2).StartTime);
       Assert.Equal(new[] { T(130) }, CanceledSchedule.ListAll().Select(c => c.CancelDateTime));
-      // the recording of a program that now starts later is stopped and deleted; a schedule takes the new time
-      Assert.Contains(Schedule.ListAll(), s => s.ProgramName == "Film" && s.StartTime == T(185) && s.EndTime == T(245));
+      // the recording of a program that now starts later is stopped and deleted; a new schedule takes the new time
+      Assert.Equal(new[] { T(185) + " " + T(245) }, Schedule.ListAll().Where(s => s.ProgramName == "Film").Select(s => s.StartTime + " " + s.EndTime));
+      Assert.DoesNotContain(ObjectFactory.GetCollection<Recording>(new SqlBuilder(StatementType.Select, typeof(Recording)).GetStatement(true).Execute()), r => r.IdSchedule == 4);
       Assert.Equal(new[] { "RECORDING 1 News>News 0", "SCHEDULE 2 Emmerdale>Emmerdale 15", "CANCELLED 3 Corrie>Corrie 10", "RECORDING 4 Film>Film 20" },
                    ScheduleLogEntries());
     }
@@ -335,13 +354,13 @@ namespace EPGCleaner.Tests
       EPGCleanerPlugin.EPGCleaner plugin = new EPGCleanerPlugin.EPGCleaner();
       PowerScheduler powerScheduler = new PowerScheduler();
       TvServerEventDispatcher events = Start(plugin, powerScheduler);
-      bool done = false;
+      ManualResetEvent done = new ManualResetEvent(false);
       bool disallowed = false;
-      Thread watcher = new Thread(() => { while (!done) { disallowed |= powerScheduler.IsShutdownDisallowed; } });
+      Thread watcher = new Thread(() => { while (!done.WaitOne(0)) { disallowed |= powerScheduler.IsShutdownDisallowed; } });
       watcher.Start();
 
       ImportEpg(events, Enumerable.Range(0, 300).Select(i => "New: Show " + i).ToArray());
-      done = true;
+      done.Set();
       watcher.Join();
       plugin.Stop();
 

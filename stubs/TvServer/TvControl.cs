@@ -90,6 +90,12 @@ namespace TvService
                 recording.EndTime = DateTime.Now;
                 recording.Persist();
             }
+            // a once schedule is done with when its recording stops
+            Schedule schedule = Schedule.Retrieve(idSchedule);
+            if (schedule != null && schedule.ScheduleType == (int)ScheduleRecordingType.Once)
+            {
+                schedule.Remove();
+            }
             return true;
         }
 

@@ -24,7 +24,7 @@ namespace TvDatabase
         private static readonly Type[] TableTypes = { typeof(Channel), typeof(TuningDetail), typeof(Program), typeof(Schedule),
                                                       typeof(CanceledSchedule), typeof(Recording), typeof(Setting) };
         private static readonly object _lock = new object();
-        private static readonly DateTime _currentHour = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, 0, 0);
+        private static readonly DateTime _currentHour = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerHour * TimeSpan.TicksPerHour);
         private static Dictionary<Type, List<Persistent>> _tables = NewTables();
 
         /// <summary>The XML file the database was loaded from and is saved to.</summary>

@@ -108,13 +108,20 @@ namespace EPGCleanerPlugin.Logging
 
             public void Delete()
             {
-                lock (_fileLock)
+                try
                 {
-                    string path = LogPath;
-                    if (File.Exists(path))
+                    lock (_fileLock)
                     {
-                        File.Delete(path);
+                        string path = LogPath;
+                        if (File.Exists(path))
+                        {
+                            File.Delete(path);
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    Error.Write(ex);
                 }
             }
 

@@ -251,12 +251,19 @@ namespace EPGCleanerPlugin.Logging
 
         public static void Delete()
         {
-            lock (_queue)
+            try
             {
-                if (File.Exists(LogPath))
+                lock (_queue)
                 {
-                    File.Delete(LogPath);
+                    if (File.Exists(LogPath))
+                    {
+                        File.Delete(LogPath);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                Log.Error.Write(ex);
             }
         }
 
