@@ -150,10 +150,6 @@ namespace EPGCleaner.Tests
       listView.ExpandAll();
       Assert.Empty(listView.GetCollapsedGroups());
       Assert.Equal(all, Rows(listView));
-
-      listView.ClearItems();
-      Assert.Equal(0, listView.VirtualListSize);
-      Assert.Empty(listView.Groups);
     }
 
     [Fact]

@@ -284,6 +284,16 @@ namespace EPGCleaner.Tests
     }
 
     [Fact]
+    public void FilterTesterTextIsSavedWhenItIsTheOnlyChange()
+    {
+      WriteDb();
+      Open();
+      F<TextBox>("tbTestTitle").Text = "New: Vera";
+      Close();
+      Assert.Equal("New: Vera", Saved("TestTitle"));
+    }
+
+    [Fact]
     public void GeneralAndLoggingSettingsAreSavedAndRefreshEpgClearsThePrograms()
     {
       WriteDb();
@@ -342,7 +352,10 @@ namespace EPGCleaner.Tests
     [Fact]
     public void LoggingTabShowsClearsTheLogsAndKeepsTheirDays()
     {
-      WriteDb(Filters("Title", "^Show ", "", "").ToArray());
+      WriteDb(Filters("Title", "^Show ", "", "").Concat(new[] { Set("Debug", true) }).ToArray());
+      XmlDatabase.Load(_db);
+      new Schedule(2, "Show 2", XmlDatabase.ParseTime("hour+0"), XmlDatabase.ParseTime("hour+60")).Persist();
+      XmlDatabase.Save();
       string epg = Path.Combine(_dir, "EPG.xml");
       new XDocument(new XElement("Epg", new XElement("Channel", A("networkId", 1), A("transportId", 1), A("serviceId", 2),
         new XElement("Program", A("start", "hour+0"), A("end", "hour+60"), new XElement("Text", A("title", "Show 2"), A("description", "d")))))).Save(epg);
@@ -362,6 +375,18 @@ namespace EPGCleaner.Tests
       F<Button>("bttnClearCleanerLog").PerformClick();
       Assert.Empty(cleanerLog.Groups);
       Assert.True(F<Label>("lblCleanerLogNoData").Visible);
+
+      // the schedule of the renamed program, repaired and logged
+      F<TabControl>("tabControlLogging").SelectedTab = F<TabPage>("tabPageRepairLog");
+      ListViewScheduleLog repairLog = F<ListViewScheduleLog>("listViewSchedRepairLog");
+      Pump(() => repairLog.VirtualListSize > 0);
+      Assert.Equal("Two", repairLog.Items[2].SubItems[1].Text);
+      F<Button>("bttnClearSchedRepairLog").PerformClick();
+      Assert.Equal(0, repairLog.VirtualListSize);
+
+      F<TabControl>("tabControlLogging").SelectedTab = F<TabPage>("tabPageDebugLog");
+      Pump(() => F<RichTextBox>("rtbDebugLog").Text.Contains("Program title changed from [Show 2] to [2]") && F<Button>("bttnRefreshDebugLog").Text == "Refresh");
+      Assert.Contains("Program title changed from [Show 2] to [2]", F<RichTextBox>("rtbDebugLog").Text);
 
       F<TabControl>("tabControlLogging").SelectedTab = F<TabPage>("tabPageErrorLog");
       Pump(() => F<RichTextBox>("rtbErrorLog").Text.Contains("setup test error") && F<Button>("bttnRefreshErrorLog").Text == "Refresh");

@@ -212,8 +212,6 @@ namespace EPGCleanerPlugin.UI
           Settings.FiltersMatchAll = cbFiltersMatchAll.Checked;
           Settings.RepairSchedules = cbRepairSchedules.Checked;
           Settings.MaxScheduleRepairMins = (int)nbSchedRepairMins.Value;
-          Settings.TestTitle = tbTestTitle.Text;
-          Settings.TestDescription = syncTbTestDesc.Text;
 
           // logging settings
           Settings.LogEnabled = cbLogging.Checked;
@@ -228,6 +226,10 @@ namespace EPGCleanerPlugin.UI
           Settings.TitleFilters = GetFilters(dgvTitleFilters);
           Settings.DescriptionFilters = GetFilters(dgvDescFilters);
         }
+
+        // The filter tester's texts change without marking the settings changed
+        Settings.TestTitle = tbTestTitle.Text;
+        Settings.TestDescription = syncTbTestDesc.Text;
 
         // Also saves what the log viewers set (e.g. the cleaner log's group sorting)
         if (Settings.IsChanged)
