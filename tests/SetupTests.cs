@@ -187,6 +187,36 @@ namespace EPGCleaner.Tests
       };
     }
 
+    /// <summary> Sends the window message to the control as the windowing system does </summary>
+    private static void Send(Control control, int msg, int wParam, int lParam)
+    {
+      typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                     .Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)wParam, (IntPtr)lParam) });
+    }
+
+    /// <summary> A left click (WM_LBUTTONDOWN, WM_LBUTTONUP) on the grid's cell </summary>
+    private static void Click(DataGridView dgv, int column, int row)
+    {
+      Rectangle cell = dgv.GetCellDisplayRectangle(column, row, false);
+      int at = (cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2);
+      Send(dgv, 0x201, 1, at);
+      Send(dgv, 0x202, 0, at);
+      Pump();
+    }
+
+    /// <summary> Types the letters (WM_KEYDOWN, WM_CHAR) into the focused grid or its editing control, then presses Return as the message loop does </summary>
+    private static void Type(DataGridView dgv, string letters)
+    {
+      foreach (char c in letters)
+      {
+        Send(dgv.IsCurrentCellInEditMode ? dgv.EditingControl : dgv, 0x100, char.ToUpper(c), 0);
+        Send(dgv.EditingControl, 0x102, c, 0);
+      }
+      Message enter = Message.Create(dgv.EditingControl.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+      dgv.EditingControl.PreProcessMessage(ref enter);
+      Pump();
+    }
+
     #endregion
 
     [Fact]
@@ -251,6 +281,32 @@ namespace EPGCleaner.Tests
       Assert.Equal(new[] { "3", "^A", "a", "1,3", "^B", "2", "^C.*?$", "True" },
                    new[] { "Count", "00_Pattern", "00_ReplaceWith", "00_ChannelIds", "01_Pattern", "01_ChannelIds", "02_Pattern", "02_ApplyToAll" }
                      .Select(t => Saved("Filter_Title_" + t)));
+    }
+
+    [Fact]
+    public void FiltersAreEnabledAndAddedWithTheMouse()
+    {
+      WriteDb(Filters("Title", "^New: ", "", "", @" \(Repeat\)$", "", "").Concat(new[] { Set("Filter_Title_01_Enabled", false) }).ToArray());
+      Open();
+      DataGridView dgv = F<DataGridView>("dgvTitleFilters");
+
+      // A click on a disabled filter's Enabled box enables it; its other cells stay read only while it is disabled
+      Assert.True(dgv[1, 1].ReadOnly && dgv[3, 1].ReadOnly);
+      Click(dgv, 0, 1);
+      Assert.False(dgv[1, 1].ReadOnly);
+
+      // A pattern typed into the new row, then Return, adds an enabled filter for all channels
+      Click(dgv, 1, 2);
+      Type(dgv, "Repeat");
+      Assert.Equal(new[] { "True|^New: ||ALL", @"True| \(Repeat\)$||ALL", "True|Repeat||ALL" }, Rows("dgvTitleFilters"));
+      // With only a replacement typed into it, it is added disabled
+      Click(dgv, 3, 3);
+      Type(dgv, "x");
+      Assert.Equal("False||x|ALL", Rows("dgvTitleFilters")[3]);
+
+      Close();
+      Assert.Equal(new[] { "3", "True", "Repeat", "True", "True" },
+                   new[] { "Count", "01_Enabled", "02_Pattern", "02_Enabled", "02_ApplyToAll" }.Select(t => Saved("Filter_Title_" + t)));
     }
 
     [Fact]

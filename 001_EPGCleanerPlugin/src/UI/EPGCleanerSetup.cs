@@ -839,8 +839,7 @@ namespace EPGCleanerPlugin.UI
         if (!(bool) row.Cells[colIdx_bEnabled].Value)
         {
           row.DefaultCellStyle = dgvCellStyleDisabled;
-          row.ReadOnly = true;
-          row.Cells[colIdx_bEnabled].ReadOnly = false;
+          foreach (DataGridViewCell cell in row.Cells) { cell.ReadOnly = cell.ColumnIndex != colIdx_bEnabled; }
           row.Cells[colIdx_sRegexPttn].ToolTipText = "Disabled";
           row.Cells[colIdx_sReplaceWith].ToolTipText = "Disabled";
           row.Cells[colIdx_sChannels].ToolTipText = "Disabled";
@@ -853,7 +852,7 @@ namespace EPGCleanerPlugin.UI
         {
           row.Cells[colIdx_sReplaceWith].Style = null;
           row.DefaultCellStyle = dgvCellStyleInvalidRegex;
-          row.ReadOnly = false;
+          foreach (DataGridViewCell cell in row.Cells) { cell.ReadOnly = cell.OwningColumn.ReadOnly; }
           row.Cells[colIdx_sRegexPttn].ToolTipText =
             string.Format("Regex Error: {0}", row.Cells[colIdx_sRegexError].Value);
           row.Cells[colIdx_sReplaceWith].ToolTipText = null;
@@ -868,7 +867,7 @@ namespace EPGCleanerPlugin.UI
           // Set the row style
           row.DefaultCellStyle = cbSimpleFilter.Checked ? dgvCellStyleSimple : dgvCellStyleRegex;
 
-          row.ReadOnly = false;
+          foreach (DataGridViewCell cell in row.Cells) { cell.ReadOnly = cell.OwningColumn.ReadOnly; }
           row.Cells[colIdx_sReplaceWith].Style = (isMoveToDesc ? dgvCellStyleDisabled : null);
           row.Cells[colIdx_sReplaceWith].ReadOnly = isMoveToDesc;
           row.Cells[colIdx_sRegexPttn].ToolTipText = null;
@@ -896,6 +895,13 @@ namespace EPGCleanerPlugin.UI
         if (e.ColumnIndex == -1 || e.RowIndex == -1) return;
 
         var dgv = (DataGridView)sender;
+
+        // Mono reads the new row's values as empty until its edit has ended and it is added: handle the edit then
+        if (dgv.Rows[e.RowIndex].IsNewRow && dgv.IsCurrentCellInEditMode)
+        {
+          BeginInvoke(new Action(() => { dgvFilters_CellValueChanged(sender, e); dgvFilters_CellEndEdit(sender, e); }));
+          return;
+        }
 
         if (e.ColumnIndex == colIdx_bEnabled)
         {
@@ -987,10 +993,14 @@ namespace EPGCleanerPlugin.UI
         // Enable the enabled check box when filter details are entered to the new row
         if (dgv.Rows[e.RowIndex].IsNewRow)
         {
+          // Mono raises no DefaultValuesNeeded
+          dgvFilters_DefaultValuesNeeded(sender, new DataGridViewRowEventArgs(dgv.Rows[e.RowIndex]));
           if (e.ColumnIndex == colIdx_sRegexPttn || e.ColumnIndex == colIdx_sReplaceWith)
           {
             dgv[colIdx_bEnabled, e.RowIndex].Value = true;
             dgv.BeginEdit(false);
+            // Mono reads the new row as disabled until it is added: let typing begin the edit
+            dgv.CurrentCell.ReadOnly = false;
           }
         }
       }
