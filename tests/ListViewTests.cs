@@ -150,6 +150,14 @@ namespace EPGCleaner.Tests
       listView.ExpandAll();
       Assert.Empty(listView.GetCollapsedGroups());
       Assert.Equal(all, Rows(listView));
+
+      // removing a group's last item hides the group, adding an item to it shows it again
+      MyListViewGroup arteGroup = listView.Groups[2];
+      MyListViewItem tracks = arteGroup.Items[0];
+      arteGroup.Items.Remove(tracks);
+      Assert.Equal(all.Take(8), Rows(listView));
+      arteGroup.Items.Add(tracks);
+      Assert.Equal(all, Rows(listView));
     }
 
     [Fact]

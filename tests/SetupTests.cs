@@ -353,6 +353,13 @@ namespace EPGCleaner.Tests
     public void GeneralAndLoggingSettingsAreSavedAndRefreshEpgClearsThePrograms()
     {
       WriteDb();
+      // channel Two under a name longer than a line of the channels' tooltip
+      string longName = "BBC One London and the South East Regional News and Weather HD";
+      XmlDatabase.Load(_db);
+      Channel two = Channel.ListAll().Single(c => c.IdChannel == 2);
+      two.DisplayName = longName;
+      two.Persist();
+      XmlDatabase.Save();
       Open();
       CheckBox upperToTitle = F<CheckBox>("cbUpperToTitleCase");
       TextBox upperToTitleChannels = F<TextBox>("tbUpperToTitleChannels");
@@ -370,7 +377,9 @@ namespace EPGCleaner.Tests
       Raise("tbChannels_MouseDown", upperToTitleChannels, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
       Assert.Equal("One; Three", upperToTitleChannels.Text);
       F<TextBox>("tbSeparator").Text = ":";
-      WithDialogs(() => F<Button>("bttnFixShortDescChannels").PerformClick(), ChooseChannels("Two"));
+      WithDialogs(() => F<Button>("bttnFixShortDescChannels").PerformClick(), ChooseChannels(longName));
+      Assert.Equal(longName.Substring(0, 55) + Environment.NewLine + longName.Substring(55),
+                   F<ToolTip>("toolTip1").GetToolTip(F<TextBox>("tbFixShortDescChannels")));
       F<CheckBox>("cbSimpleFilter").Checked = true;
       F<CheckBox>("cbRepairSchedules").Checked = false;
       Assert.False(F<NumericUpDown>("nbSchedRepairMins").Enabled);

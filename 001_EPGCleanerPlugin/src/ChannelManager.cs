@@ -55,6 +55,7 @@ namespace EPGCleanerPlugin
             catch (Exception ex)
             {
                 Log.Error.Write(ex);
+                _displayChannels = null; // loaded again when next asked for
             }
         }
 

@@ -402,6 +402,12 @@ namespace EPGCleanerPlugin
           }
         }
       }
+
+      // the stored count is now the saved one
+      if (type == EPGFilter.Type.Title)
+        _titleFilterCount = filters.Count;
+      else
+        _descFilterCount = filters.Count;
     }
 
     private static int GetInt(string subTag, int defaultValue)

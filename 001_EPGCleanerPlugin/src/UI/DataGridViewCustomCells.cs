@@ -188,7 +188,7 @@ namespace EPGCleanerPlugin.UI
         if ((paintParts & DataGridViewPaintParts.Border) == DataGridViewPaintParts.Border)
           this.PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
 
-        CheckBoxState cbState = ((bool)this.Value == true) ?
+        CheckBoxState cbState = (value is bool && (bool)value) ?
           CheckBoxState.CheckedDisabled :
           CheckBoxState.UncheckedDisabled;
 

@@ -250,7 +250,7 @@ namespace EPGCleanerPlugin.UI
         }
         // Finished selected filters, Evaluate Results for success or failure
         // Set result indicators
-        bool failed = evalText.Equals(origText);
+        bool failed = evalText.Trim().Equals(origText.Trim());
         lblTestDescFailed.Visible = failed;
         lblTestDescMatch.Visible = !failed;
         pnlTestDescIcon.BackgroundImage = failed ?

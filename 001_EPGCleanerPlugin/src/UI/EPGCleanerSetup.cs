@@ -1633,7 +1633,9 @@ namespace EPGCleanerPlugin.UI
         {
           image.RotateFlip(RotateFlipType.RotateNoneFlipY);
         }
+        var oldImage = cbShowHideGenSettings.Image;
         cbShowHideGenSettings.Image = image;
+        oldImage.Dispose();
         toolTip1.SetToolTip(cbShowHideGenSettings, hide ? "Show General Settings" : "Hide General Settings");
       }
       catch (Exception ex)

@@ -615,7 +615,7 @@ namespace EPGCleanerPlugin.UI
         if (group.Spacer.SubItems.Count < _listView.Columns.Count)
           group.Spacer.SubItems.Add(string.Empty);
         else if (group.Spacer.SubItems.Count > _listView.Columns.Count)
-          group.Spacer.SubItems.RemoveAt(group.SubItems.Count - 1);
+          group.Spacer.SubItems.RemoveAt(group.Spacer.SubItems.Count - 1);
       }
     }
 
@@ -798,7 +798,7 @@ namespace EPGCleanerPlugin.UI
       _visible = true;
     }
 
-    public MyListViewItem(string text, MyListViewGroup group) : this()
+    public MyListViewItem(string text, MyListViewGroup group) : this(text)
     {     
       _group = group;
     }

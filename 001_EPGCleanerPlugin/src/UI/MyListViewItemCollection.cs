@@ -106,7 +106,6 @@ namespace EPGCleanerPlugin.UI
             {
                 listView.VirtualListViewCache.Remove(_group);
                 listView.VirtualListViewCache.Remove(_group.Spacer);
-                _group.ListView = null;
             }
             listView.VirtualListSize = listView.VirtualListViewCache.Count;
         }

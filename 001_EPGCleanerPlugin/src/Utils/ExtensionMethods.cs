@@ -194,7 +194,7 @@ namespace EPGCleanerPlugin.Utils
                     breakPos = value.LastIndexOf(separator, maxBreakPos, maxBreakPos - startPos) + separator.Length;
 
                     // No valid delimiter found - or the remaining text fits, add full chunk
-                    if ((breakPos <= startPos) || ((value.Length - startPos) <= maxLength))
+                    if ((breakPos < startPos + separator.Length) || ((value.Length - startPos) <= maxLength))
                     {
                         breakPos = maxBreakPos;
                     }
