@@ -175,8 +175,7 @@ namespace VersionTool
             try
             {
                 FileVersionInfo info = FileVersionInfo.GetVersionInfo(_targetPath);
-                Version v = new Version(info.FileMajorPart, info.FileMinorPart, info.FileBuildPart, info.FilePrivatePart);
-                return v;
+                return new Version(info.FileMajorPart, info.FileMinorPart, info.FileBuildPart, info.FilePrivatePart);
             }
             catch (Exception)
             {                
@@ -217,8 +216,7 @@ namespace VersionTool
 				            }
 				        }
 
-				        Version v = new Version(assemblyVersionString);
-						return v;
+				        return new Version(assemblyVersionString);
 					}
 				}
 			}

@@ -308,7 +308,7 @@ namespace EPGCleanerPlugin.UI
         /// Paint the value inside the button
         if (formattedValue is String)
           TextRenderer.DrawText(
-            (IDeviceContext)graphics,
+            graphics,
             (string)formattedValue,
             this.DataGridView.Font,
             p,

@@ -2165,7 +2165,7 @@ namespace EPGCleanerPlugin.UI
             // 
             // bttnDebugLogEnd
             // 
-            this.bttnDebugLogEnd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+            this.bttnDebugLogEnd.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.bttnDebugLogEnd.BackColor = System.Drawing.SystemColors.Control;
             this.bttnDebugLogEnd.FlatAppearance.BorderSize = 0;
             this.bttnDebugLogEnd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -2180,7 +2180,7 @@ namespace EPGCleanerPlugin.UI
             // 
             // bttnDebugLogTop
             // 
-            this.bttnDebugLogTop.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+            this.bttnDebugLogTop.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.bttnDebugLogTop.BackColor = System.Drawing.SystemColors.Control;
             this.bttnDebugLogTop.FlatAppearance.BorderSize = 0;
             this.bttnDebugLogTop.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -2296,7 +2296,7 @@ namespace EPGCleanerPlugin.UI
             // 
             // bttnErrorLogEnd
             // 
-            this.bttnErrorLogEnd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+            this.bttnErrorLogEnd.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.bttnErrorLogEnd.BackColor = System.Drawing.SystemColors.Control;
             this.bttnErrorLogEnd.FlatAppearance.BorderSize = 0;
             this.bttnErrorLogEnd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -2311,7 +2311,7 @@ namespace EPGCleanerPlugin.UI
             // 
             // bttnErrorLogTop
             // 
-            this.bttnErrorLogTop.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+            this.bttnErrorLogTop.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.bttnErrorLogTop.BackColor = System.Drawing.SystemColors.Control;
             this.bttnErrorLogTop.FlatAppearance.BorderSize = 0;
             this.bttnErrorLogTop.FlatStyle = System.Windows.Forms.FlatStyle.Flat;

@@ -367,8 +367,6 @@ namespace EPGCleanerPlugin.UI
             {
                 #region Split log into 10 chunks to reduce GUI freezing
 
-                sender = sender as BackgroundWorker;
-
                 #region Load log file's text into a string var
 
                 string log = null;
@@ -744,8 +742,6 @@ namespace EPGCleanerPlugin.UI
             if (e.Argument == null)
             {
                 #region Split log into 10 chunks to reduce GUI freezing
-
-                sender = sender as BackgroundWorker;
 
                 #region Load log file's text into a string var
 

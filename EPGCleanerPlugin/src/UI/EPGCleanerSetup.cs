@@ -1080,7 +1080,7 @@ namespace EPGCleanerPlugin.UI
         var dgv = (DataGridView)sender;
 
         // Handle only the Enabled checkbox left click for focus and text regex editing purposes
-        if (e.Button == MouseButtons.Left && ((DataGridViewCell)dgv[e.ColumnIndex, e.RowIndex]) is DGVNoNullsCheckBoxCell)
+        if (e.Button == MouseButtons.Left && dgv[e.ColumnIndex, e.RowIndex] is DGVNoNullsCheckBoxCell)
         {
           // Save changes to enabled checkbox value if clicked
           if (e.ColumnIndex == colIdx_bEnabled || ((bool)dgv[colIdx_bEnabled, e.RowIndex].Value))

@@ -741,9 +741,7 @@ namespace EPGCleanerPlugin.UI
                 var text1 = item1.SubItems.Count > 1 ? item1.SubItems[col_Channel].Text : "";
                 var text2 = item2.SubItems.Count > 1 ? item2.SubItems[col_Channel].Text : "";
 
-                var compareResult = string.Compare(text1, text2, true);
-
-                return compareResult;
+                return string.Compare(text1, text2, true);
             }
 
             private int CompareScheduleName(MyListViewItem item1, MyListViewItem item2)
@@ -751,9 +749,7 @@ namespace EPGCleanerPlugin.UI
                 var text1 = item1.SubItems.Count > 2 ? item1.SubItems[col_Name].Text : "";
                 var text2 = item2.SubItems.Count > 2 ? item2.SubItems[col_Name].Text : "";
 
-                var compareResult = string.Compare(text1, text2, true);
-
-                return compareResult;
+                return string.Compare(text1, text2, true);
 
             }
 
@@ -765,9 +761,7 @@ namespace EPGCleanerPlugin.UI
                 int index1 = EPGCleanerPlugin.Utils.Util.AbbreviatedDayNames.IndexOf(text1);
                 int index2 = EPGCleanerPlugin.Utils.Util.AbbreviatedDayNames.IndexOf(text2);
 
-                var compareResult = index1.CompareTo(index2);
-
-                return compareResult;
+                return index1.CompareTo(index2);
             }
 
             private int CompareStartDateTime(MyListViewItem item1, MyListViewItem item2)
@@ -826,9 +820,7 @@ namespace EPGCleanerPlugin.UI
                 var text1 = item1.SubItems.Count > 9 ? item1.SubItems[col_OrigName].Text : "";
                 var text2 = item2.SubItems.Count > 9 ? item2.SubItems[col_OrigName].Text : "";
 
-                var compareResult = string.Compare(text1, text2, true);
-
-                return compareResult;
+                return string.Compare(text1, text2, true);
             }
 
             private int CompareLogTime(MyListViewItem item1, MyListViewItem item2)

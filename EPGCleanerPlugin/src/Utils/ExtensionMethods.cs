@@ -137,7 +137,7 @@ namespace EPGCleanerPlugin.Utils
             StringBuilder sb = new StringBuilder(value, value.Length);
             
             var invalid_file_chars = Path.GetInvalidFileNameChars();
-            List<char> str_chars = new List<char>((IEnumerable<char>)value); 
+            List<char> str_chars = new List<char>(value); 
             foreach (char c in invalid_file_chars)
             {
                 if (str_chars.Contains(c))
