@@ -95,9 +95,9 @@ namespace EPGCleanerPlugin
 
         _cleanerLogShowDesc = GetBool("CleanerLogShowDesc", DefaultCleanerLogShowDesc);
         _cleanerLogGroupSortAscending = GetBool("CleanerLogSortAsc", DefaultCleanerLogGroupSortAscending);
-        int scbi = GetInt("CleanerLogSortBy", (int)DefaultCleanerLogGroupSortBy); 
-        _cleanerLogGroupSortBy = Enum.IsDefined(typeof(UI.ListViewCleanerLog.GroupSortBy), scbi) ? 
-          (UI.ListViewCleanerLog.GroupSortBy)scbi : DefaultCleanerLogGroupSortBy;
+        int cleanerLogSortBy = GetInt("CleanerLogSortBy", (int)DefaultCleanerLogGroupSortBy); 
+        _cleanerLogGroupSortBy = Enum.IsDefined(typeof(UI.ListViewCleanerLog.GroupSortBy), cleanerLogSortBy) ? 
+          (UI.ListViewCleanerLog.GroupSortBy)cleanerLogSortBy : DefaultCleanerLogGroupSortBy;
 
         _upperToTitleCase = GetBool("UpperToTitleCase", DefaultUpperToTitleCase);
         _upperToTitleCaseAllChannels = GetBool("UpperToTitleCaseAllChannels", DefaultUpperToTitleCaseAllChannels);
@@ -108,11 +108,11 @@ namespace EPGCleanerPlugin
         else
         {
           _upperToTitleCaseChannelIds = new List<int>();
-          char[] delimit1 = new char[1] { ',' };
+          char[] delimit = new char[1] { ',' };
           string channelIdStr = GetString("UpperToTitleCaseChannelIds", string.Empty);
           int cid;
 
-          foreach (string singleValue in channelIdStr.Split(delimit1, StringSplitOptions.RemoveEmptyEntries))
+          foreach (string singleValue in channelIdStr.Split(delimit, StringSplitOptions.RemoveEmptyEntries))
           {
             if (Int32.TryParse(singleValue, out cid))
             {
@@ -133,11 +133,11 @@ namespace EPGCleanerPlugin
         else
         {
           _fixShortDescChannelIds = new List<int>();
-          char[] delimit2 = new char[1] { ',' };
+          char[] delimit = new char[1] { ',' };
           string channelIdStr = GetString("FixShortDescChannelIds", string.Empty);
           int cid;
 
-          foreach (string singleValue in channelIdStr.Split(delimit2, StringSplitOptions.RemoveEmptyEntries))
+          foreach (string singleValue in channelIdStr.Split(delimit, StringSplitOptions.RemoveEmptyEntries))
           {
             if (Int32.TryParse(singleValue, out cid))
             {
@@ -168,9 +168,9 @@ namespace EPGCleanerPlugin
         else
           _channelSelectorPosition = new Rectangle(100, 100, 100, 100);
 
-        int chbi = GetInt("ChSelectSortBy", (int)DefaultChannelSelectorSortBy); 
-        _channelSelectorSortBy = Enum.IsDefined(typeof(UI.ChannelSelector.SortBy), chbi) ? 
-          (UI.ChannelSelector.SortBy)chbi : DefaultChannelSelectorSortBy;
+        int channelSelectorSortBy = GetInt("ChSelectSortBy", (int)DefaultChannelSelectorSortBy); 
+        _channelSelectorSortBy = Enum.IsDefined(typeof(UI.ChannelSelector.SortBy), channelSelectorSortBy) ? 
+          (UI.ChannelSelector.SortBy)channelSelectorSortBy : DefaultChannelSelectorSortBy;
 
         LoadFilters(EPGFilter.Type.Title);
         LoadFilters(EPGFilter.Type.Description);

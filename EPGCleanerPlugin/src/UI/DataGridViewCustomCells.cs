@@ -297,13 +297,13 @@ namespace EPGCleanerPlugin.UI
           this.PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
 
         /// Paint the button
-        Rectangle p = cellBounds;
-        Rectangle p2 = this.BorderWidths(advancedBorderStyle);
-        p.X += p2.X;
-        p.Y += p2.Y;
-        p.Height -= p2.Height;
-        p.Width -= p2.Width;
-        ButtonRenderer.DrawButton(graphics, p, PushButtonState.Disabled);
+        Rectangle buttonBounds = cellBounds;
+        Rectangle borderWidths = this.BorderWidths(advancedBorderStyle);
+        buttonBounds.X += borderWidths.X;
+        buttonBounds.Y += borderWidths.Y;
+        buttonBounds.Height -= borderWidths.Height;
+        buttonBounds.Width -= borderWidths.Width;
+        ButtonRenderer.DrawButton(graphics, buttonBounds, PushButtonState.Disabled);
 
         /// Paint the value inside the button
         if (formattedValue is String)
@@ -311,7 +311,7 @@ namespace EPGCleanerPlugin.UI
             graphics,
             (string)formattedValue,
             this.DataGridView.Font,
-            p,
+            buttonBounds,
             SystemColors.GrayText);
       }
       else

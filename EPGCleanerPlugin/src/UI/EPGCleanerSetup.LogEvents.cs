@@ -405,12 +405,12 @@ namespace EPGCleanerPlugin.UI
 
                 try
                 {
-                    int uLen = Math.Max(1, log.Length / 10);
+                    int chunkLength = Math.Max(1, log.Length / 10);
 
-                    for (int i = 0; i < log.Length; i += uLen)
+                    for (int i = 0; i < log.Length; i += chunkLength)
                     {
-                        if (i + uLen > log.Length) uLen = log.Length - i;
-                        chunks.Add(log.Substring(i, uLen));
+                        if (i + chunkLength > log.Length) chunkLength = log.Length - i;
+                        chunks.Add(log.Substring(i, chunkLength));
                     }
                 }
                 catch (Exception ex)
@@ -781,12 +781,12 @@ namespace EPGCleanerPlugin.UI
 
                 try
                 {
-                    int uLen = Math.Max(1, log.Length / 10);
+                    int chunkLength = Math.Max(1, log.Length / 10);
 
-                    for (int i = 0; i < log.Length; i += uLen)
+                    for (int i = 0; i < log.Length; i += chunkLength)
                     {
-                        if (i + uLen > log.Length) uLen = log.Length - i;
-                        chunks.Add(log.Substring(i, uLen));
+                        if (i + chunkLength > log.Length) chunkLength = log.Length - i;
+                        chunks.Add(log.Substring(i, chunkLength));
                     }
                 }
                 catch (Exception ex)

@@ -48,7 +48,7 @@ namespace EPGCleanerPlugin.UI
             continue;
 
           int load = (10000 / files.Length);
-          int lVw1 = ((load * (i)) / 100);
+          int progress = ((load * (i)) / 100);
 
           string grpHeading1 = string.Format("Channel: {0}", logList.ChannelName);
           string grpHeading2 = string.Format("Updated:  {0}  {1}", logList.UpdateTime.ToLongTimeString(), logList.UpdateTime.ToString(Util.DateDisplayFrmt));
@@ -91,8 +91,8 @@ namespace EPGCleanerPlugin.UI
 
             lvGrp.Items.Add(lvItem);
 
-            lVw1 = ((load * (j + 1) / logList.Count) + (load * (i))) / 100;
-            worker.ReportProgress(lVw1);
+            progress = ((load * (j + 1) / logList.Count) + (load * (i))) / 100;
+            worker.ReportProgress(progress);
           }
 
           groups.Add(lvGrp);

@@ -166,16 +166,16 @@ namespace EPGCleanerPlugin.UI
                 group.Items.Sort(_itemSorter);
             }
 
-            SortOrder x;
+            SortOrder order;
             if (_itemSorter.SortAscending)
             {
-                x = SortOrder.Ascending;
+                order = SortOrder.Ascending;
             }
             else
             {
-                x = SortOrder.Descending;
+                order = SortOrder.Descending;
             }
-            this.SetSortIcon(_itemSorter.SortColumn, x);
+            this.SetSortIcon(_itemSorter.SortColumn, order);
             RefreshSorting();
 
             base.OnColumnClick(e);
