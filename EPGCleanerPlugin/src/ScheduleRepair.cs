@@ -170,7 +170,7 @@ namespace EPGCleanerPlugin
         {
           if (!schedule.IsManual)
           {
-            if (schedule.ScheduleType == 0) //Once
+            if (schedule.ScheduleType == (int)ScheduleRecordingType.Once)
             {
               RepairOnceSchedule(schedule, channelPrograms);
             }

@@ -125,7 +125,7 @@ namespace EPGCleanerPlugin.UI
 
         // Evalutate "Convert CAPS Title to Title Case" and run if true (per UI)
         if (cbUpperToTitleCase.Checked &&
-          evalText.Length >= 5 &&
+          evalText.Length >= Settings.UpperToTitleCaseMinLength &&
           RowsContainAnyOfChannelNames(selectedRows, tbUpperToTitleChannels.Text))
         {
           evalText = EPGCleaner.UpperToTitleCase(evalText, new List<string>(tbIgnoreList.Lines));
@@ -283,7 +283,7 @@ namespace EPGCleanerPlugin.UI
       List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
       try
       {
-        if (options == FilterTestOptions.AllFilters || (options == FilterTestOptions.ChannelFilters && channelName != null && channelName.Equals("ALL", StringComparison.OrdinalIgnoreCase)))
+        if (options == FilterTestOptions.AllFilters || (options == FilterTestOptions.ChannelFilters && channelName != null && channelName.Equals(ChannelManager.ALL, StringComparison.OrdinalIgnoreCase)))
         {
           // When All is selected, include all enabled rows regardless of Cell selection.  This way,
           // if any hidden cells are selected due to selecting another tab, all filters are still
@@ -313,14 +313,14 @@ namespace EPGCleanerPlugin.UI
               if (!row.IsNewRow && (bool)row.Cells[colIdx_bEnabled].Value)
               {
                 string channels = (string)row.Cells[colIdx_sChannels].Value;
-                if (channels.Equals("ALL"))
+                if (channels.Equals(ChannelManager.ALL))
                 {
                   selectedRows.Add(row);
                 }
-                else if (!channels.Equals("NONE"))
+                else if (!channels.Equals(ChannelManager.NONE))
                 {
                   List<string> channelList = new List<string>(
-                    channels.Split(new string[] { "; " }, StringSplitOptions.RemoveEmptyEntries));
+                    channels.Split(new string[] { ChannelManager.Separator }, StringSplitOptions.RemoveEmptyEntries));
                   if (channelList.Contains(channelName))
                   {
                     selectedRows.Add(row);

@@ -856,7 +856,7 @@ namespace EPGCleanerPlugin.UI
           row.Cells[colIdx_sRegexPttn].ToolTipText =
             string.Format("Regex Error: {0}", row.Cells[colIdx_sRegexError].Value);
           row.Cells[colIdx_sReplaceWith].ToolTipText = null;
-          row.Cells[colIdx_sChannels].ToolTipText = ((string)row.Cells[colIdx_sChannels].Value).Wrap("; ", 55);
+          row.Cells[colIdx_sChannels].ToolTipText = ((string)row.Cells[colIdx_sChannels].Value).Wrap(ChannelManager.Separator, 55);
 
           // Enable the Channel selector button for the row
           row.Cells[colIdx_bttnChSelect].ToolTipText = "Open Channel Selector";
@@ -872,7 +872,7 @@ namespace EPGCleanerPlugin.UI
           row.Cells[colIdx_sReplaceWith].ReadOnly = isMoveToDesc;
           row.Cells[colIdx_sRegexPttn].ToolTipText = null;
           row.Cells[colIdx_sReplaceWith].ToolTipText = null;
-          row.Cells[colIdx_sChannels].ToolTipText = ((string)row.Cells[colIdx_sChannels].Value).Wrap("; ", 55);
+          row.Cells[colIdx_sChannels].ToolTipText = ((string)row.Cells[colIdx_sChannels].Value).Wrap(ChannelManager.Separator, 55);
 
           // Enable the Channel selector button for the row
           row.Cells[colIdx_bttnChSelect].ToolTipText = "Open Channel Selector";
@@ -968,7 +968,7 @@ namespace EPGCleanerPlugin.UI
         else if (e.ColumnIndex == colIdx_sChannels)
         {
           // Enable the filter if it's edited to something other than "NONE"
-          if ((string) dgv[colIdx_sChannels, e.RowIndex].Value != "NONE" && !dgv.Rows[e.RowIndex].IsNewRow)
+          if ((string) dgv[colIdx_sChannels, e.RowIndex].Value != ChannelManager.NONE && !dgv.Rows[e.RowIndex].IsNewRow)
           {
             dgv[colIdx_bEnabled, e.RowIndex].Value = true;
           }
@@ -1186,7 +1186,7 @@ namespace EPGCleanerPlugin.UI
         // Enable all new filters except for the RowsAddTemplate
         dgv[colIdx_bEnabled, e.RowIndex].Value = !(e.RowIndex == dgv.Rows.Count - 1);
         // Show Channels as ALL for the new row.
-        dgv[colIdx_sChannels, e.RowIndex].Value = "ALL";
+        dgv[colIdx_sChannels, e.RowIndex].Value = ChannelManager.ALL;
 
         SetRowStyle(dgv.Rows[e.RowIndex]);
       }
@@ -1202,7 +1202,7 @@ namespace EPGCleanerPlugin.UI
       {
         // Set the Channels to ALL for the Rows Add Template which typically is viewable
         // and will steal clicks from the new row if it's clicked by the user.
-        e.Row.Cells[colIdx_sChannels].Value = "ALL";
+        e.Row.Cells[colIdx_sChannels].Value = ChannelManager.ALL;
       }
       catch (Exception ex)
       {

@@ -738,16 +738,16 @@ namespace EPGCleanerPlugin.UI
 
             private int CompareChannelName(MyListViewItem item1, MyListViewItem item2)
             {
-                var text1 = item1.SubItems.Count > 1 ? item1.SubItems[col_Channel].Text : "";
-                var text2 = item2.SubItems.Count > 1 ? item2.SubItems[col_Channel].Text : "";
+                var text1 = item1.SubItems.Count > col_Channel ? item1.SubItems[col_Channel].Text : "";
+                var text2 = item2.SubItems.Count > col_Channel ? item2.SubItems[col_Channel].Text : "";
 
                 return string.Compare(text1, text2, true);
             }
 
             private int CompareScheduleName(MyListViewItem item1, MyListViewItem item2)
             {
-                var text1 = item1.SubItems.Count > 2 ? item1.SubItems[col_Name].Text : "";
-                var text2 = item2.SubItems.Count > 2 ? item2.SubItems[col_Name].Text : "";
+                var text1 = item1.SubItems.Count > col_Name ? item1.SubItems[col_Name].Text : "";
+                var text2 = item2.SubItems.Count > col_Name ? item2.SubItems[col_Name].Text : "";
 
                 return string.Compare(text1, text2, true);
 
@@ -755,8 +755,8 @@ namespace EPGCleanerPlugin.UI
 
             private int CompareDayOfWeek(MyListViewItem item1, MyListViewItem item2)
             {
-                var text1 = item1.SubItems.Count > 3 ? item1.SubItems[col_DayOfWeek].Text : "";
-                var text2 = item2.SubItems.Count > 3 ? item2.SubItems[col_DayOfWeek].Text : "";
+                var text1 = item1.SubItems.Count > col_DayOfWeek ? item1.SubItems[col_DayOfWeek].Text : "";
+                var text2 = item2.SubItems.Count > col_DayOfWeek ? item2.SubItems[col_DayOfWeek].Text : "";
                 
                 int index1 = EPGCleanerPlugin.Utils.Util.AbbreviatedDayNames.IndexOf(text1);
                 int index2 = EPGCleanerPlugin.Utils.Util.AbbreviatedDayNames.IndexOf(text2);
@@ -766,8 +766,8 @@ namespace EPGCleanerPlugin.UI
 
             private int CompareStartDateTime(MyListViewItem item1, MyListViewItem item2)
             {
-                var text1 = item1.SubItems.Count > 4 ? item1.SubItems[col_StartDate].Text : "";
-                var text2 = item2.SubItems.Count > 4 ? item2.SubItems[col_StartDate].Text : "";
+                var text1 = item1.SubItems.Count > col_StartDate ? item1.SubItems[col_StartDate].Text : "";
+                var text2 = item2.SubItems.Count > col_StartDate ? item2.SubItems[col_StartDate].Text : "";
 
                 int compareResult;
                 if (MatchingDateTimeParse(text1, text2, out compareResult))
@@ -779,8 +779,8 @@ namespace EPGCleanerPlugin.UI
 
             private int CompareStartTime(MyListViewItem item1, MyListViewItem item2)
             {
-                var text1 = item1.SubItems.Count > 5 ? item1.SubItems[col_StartTime].Text : "";
-                var text2 = item2.SubItems.Count > 5 ? item2.SubItems[col_StartTime].Text : "";
+                var text1 = item1.SubItems.Count > col_StartTime ? item1.SubItems[col_StartTime].Text : "";
+                var text2 = item2.SubItems.Count > col_StartTime ? item2.SubItems[col_StartTime].Text : "";
 
                 int compareResult;
                 MatchingDateTimeParse(text1, text2, out compareResult);
@@ -790,8 +790,8 @@ namespace EPGCleanerPlugin.UI
 
             private int CompareEndTime(MyListViewItem item1, MyListViewItem item2)
             {
-                var text1 = item1.SubItems.Count > 6 ? item1.SubItems[col_EndTime].Text : "";
-                var text2 = item2.SubItems.Count > 6 ? item2.SubItems[col_EndTime].Text : "";
+                var text1 = item1.SubItems.Count > col_EndTime ? item1.SubItems[col_EndTime].Text : "";
+                var text2 = item2.SubItems.Count > col_EndTime ? item2.SubItems[col_EndTime].Text : "";
 
                 int compareResult;
                 MatchingDateTimeParse(text1, text2, out compareResult);
@@ -817,8 +817,8 @@ namespace EPGCleanerPlugin.UI
 
             private int CompareOriginalName(MyListViewItem item1, MyListViewItem item2)
             {
-                var text1 = item1.SubItems.Count > 9 ? item1.SubItems[col_OrigName].Text : "";
-                var text2 = item2.SubItems.Count > 9 ? item2.SubItems[col_OrigName].Text : "";
+                var text1 = item1.SubItems.Count > col_OrigName ? item1.SubItems[col_OrigName].Text : "";
+                var text2 = item2.SubItems.Count > col_OrigName ? item2.SubItems[col_OrigName].Text : "";
 
                 return string.Compare(text1, text2, true);
             }

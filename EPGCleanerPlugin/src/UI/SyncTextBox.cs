@@ -11,8 +11,8 @@ namespace EPGCleanerPlugin.UI
     /// </summary>
     class SyncTextBox : TextBox
     {
-        const int WM_VSCROLL = 277;
-        const int WM_MOUSEWHEEL = 522;
+        const int WM_VSCROLL = 0x115;
+        const int WM_MOUSEWHEEL = 0x20A;
 
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
